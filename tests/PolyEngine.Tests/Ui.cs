@@ -23,6 +23,7 @@ namespace PolyEngine.Tests
         static Ui()
         {
             timer.Tick += (o, e) => AnswerOpenDialog();
+            timer.Start();
         }
 
         public static string NewProjectsFolder()
@@ -39,7 +40,6 @@ namespace PolyEngine.Tests
         public static void Answer(params string[] texts)
         {
             foreach (string t in texts) answers.Enqueue(t);
-            timer.Start();
         }
 
         static void AnswerOpenDialog()
@@ -47,10 +47,12 @@ namespace PolyEngine.Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
                 if (!f.Modal || !f.Visible) continue;
-                string said = string.Join(" ", All(f).OfType<Label>().Select(l => l.Text)) + f.Text;
-                if (answers.Count == 0) { timer.Stop(); return; }
-                string answer = answers.Dequeue();
-                Shown.Add(said);
+                // Mono's message box paints its text itself and keeps it in a field.
+                string said = string.Join(" ", All(f).OfType<Label>().Select(l => l.Text)
+                    .Concat(f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
+                // A dialog no test expected is recorded and closed, so a run never hangs on it.
+                string answer = answers.Count == 0 ? "unexpected" : answers.Dequeue();
+                Shown.Add(answers.Count == 0 && answer == "unexpected" ? "unexpected: " + said : said);
                 if (answer.StartsWith("text:"))
                 {
                     All(f).OfType<TextBox>().First().Text = answer.Substring(5);
