@@ -157,7 +157,7 @@ namespace PolyEngine
 
         public void EDITOR_Code_SETWINDOWSIZE(int width, int height)
         {
-            ess_PolyEngineTestingBuild.ClientSize = new Size(width, height);
+            ess_PolyEngineTestingBuild.Size = new Size(width, height);
             ess_PolyEngineTestingBuild.GLOBAL_CreateBackground();
         }
     }
