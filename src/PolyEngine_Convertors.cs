@@ -88,7 +88,7 @@ namespace PolyEngine {
         /// Moves each if/else body out of line. Given "if a = b then", "{", x, y, "}", "else {", z,
         /// "}", it returns "if a = b then", "{", "%ConditionTRUE_id_", "}", "else {",
         /// "%ConditionFALSE_id_", "}", then at the end "", "-ConditionTRUE_id_", x, y, "",
-        /// "-ConditionFALSE_id_", z. The id is freshly generated for each rewritten block.
+        /// "-ConditionFALSE_id_", z, "". The id is freshly generated for each rewritten block.
         /// </summary>
         public string[] ConvertToVisual_ConditionsFixer(string[] SourceCode)
         {
@@ -216,6 +216,8 @@ namespace PolyEngine {
                         M_SourceCode.AddRange(ifContent);
                         M_SourceCode.Add("");
                         M_SourceCode.AddRange(elseContent);
+                        // The blank line ends the last moved body, as it ends every other one.
+                        M_SourceCode.Add("");
                         // Resumes scanning after the block's last brace, so nested "if" lines
                         // inside the moved body are not rewritten here a second time.
                         i = mainIndex;

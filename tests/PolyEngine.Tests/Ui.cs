@@ -17,7 +17,7 @@ namespace PolyEngine.Tests
     public static class Ui
     {
         public static readonly List<string> Shown = new List<string>();
-        static readonly Queue<string> answers = new Queue<string>();
+        static readonly Queue<object> answers = new Queue<object>();
         static readonly Timer timer = new Timer { Interval = 20 };
 
         static Ui()
@@ -42,6 +42,14 @@ namespace PolyEngine.Tests
             foreach (string t in texts) answers.Enqueue(t);
         }
 
+        /// <summary>
+        /// Queues a use of the next dialog: the action works it and closes it.
+        /// </summary>
+        public static void Use(Action<Form> action)
+        {
+            answers.Enqueue(action);
+        }
+
         static void AnswerOpenDialog()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
@@ -51,8 +59,14 @@ namespace PolyEngine.Tests
                 string said = string.Join(" ", All(f).OfType<Label>().Select(l => l.Text)
                     .Concat(f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
                 // A dialog no test expected is recorded and closed, so a run never hangs on it.
-                string answer = answers.Count == 0 ? "unexpected" : answers.Dequeue();
-                Shown.Add(answers.Count == 0 && answer == "unexpected" ? "unexpected: " + said : said);
+                object next = answers.Count == 0 ? "unexpected" : answers.Dequeue();
+                Shown.Add((next as string) == "unexpected" ? "unexpected: " + said : said);
+                if (next is Action<Form>)
+                {
+                    ((Action<Form>)next)(f);
+                    return;
+                }
+                string answer = (string)next;
                 if (answer.StartsWith("text:"))
                 {
                     All(f).OfType<TextBox>().First().Text = answer.Substring(5);
