@@ -354,13 +354,12 @@ namespace PolyEngine {
             int x = mouseInitialPos.X - e.X;
             // Panning starts once the pointer is more than 10 px from where the middle button went
             // down. mouseInitialPos stays fixed, so holding the pointer away keeps panning on
-            // every move event. The step is the clamped ±4 times (int)(GridSize * 0.001). That
-            // factor is 1 from 1000 to 1900, 2 at 2000, and 0 below 1000, where the offset does
-            // not change.
-            if (PolyScript_Utilities.Abs(x) > 10) audi_MoveOffset.X += PolyScript_Utilities.Clamp(x, -4, 4) * (int)(audi_GridSize * 0.001f);
+            // every move event. The step is the clamped ±4 times GridSize * 0.001, truncated: ±2
+            // px at 600, ±8 px at 2000.
+            if (PolyScript_Utilities.Abs(x) > 10) audi_MoveOffset.X += (int)(PolyScript_Utilities.Clamp(x, -4, 4) * audi_GridSize * 0.001f);
 
             int y = mouseInitialPos.Y - e.Y;
-            if (PolyScript_Utilities.Abs(y) > 10) audi_MoveOffset.Y += PolyScript_Utilities.Clamp(y, -4, 4) * (int)(audi_GridSize * 0.001f);
+            if (PolyScript_Utilities.Abs(y) > 10) audi_MoveOffset.Y += (int)(PolyScript_Utilities.Clamp(y, -4, 4) * audi_GridSize * 0.001f);
 
             // The offset is limited to ±30% of GridSize, ±180 px at 600.
             audi_MoveOffset = PolyScript_Utilities.ClampPoint(audi_MoveOffset, -(int)(audi_GridSize*0.3f), (int)(audi_GridSize * 0.3f));
@@ -422,7 +421,13 @@ namespace PolyEngine {
             if(audi_ProjectName == "Default") {
                 Audio_Error("The default audio project cannot be removed. You can clear the workspace though.");
             } else {
-                MessageBox.Show("Yet still in progress!");
+                if (MessageBox.Show("Are you sure to delete the audio project '" + audi_ProjectName + "' with all its sheets and sounds?", "Are you sure?", MessageBoxButtons.YesNo) == DialogResult.No) return;
+                string path = PolyEngine_Streaming.Streaming_GetProjectPath(polySender.ess_ProjectName) + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Audio + "/";
+                Audio_StopResetShoot();
+                Directory.Delete(path + audi_ProjectName, true);
+                audi_ProjectName = "Default";
+                Directory.CreateDirectory(path + audi_ProjectName);
+                Audio_LoadProject();
             }
         }
 

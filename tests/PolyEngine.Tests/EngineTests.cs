@@ -192,7 +192,9 @@ namespace PolyEngine.Tests
             PolyEngine_TestingBuild game = Game(editor);
             game.voidUpdate.Stop();
             game.Size = new Size(321, 200);
-            Ui.Call(game, "OnMouseEnter", EventArgs.Empty);
+            // The pointer is moved into the game window, as the user would.
+            Cursor.Position = game.PointToScreen(new Point(60, 60));
+            Wait(100);
             Ui.Call(game, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             Ui.Call(game, "OnKeyDown", new KeyEventArgs(Keys.A));
             game.voidUpdate.Start();

@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PolyEngine.Tests
+{
+    public class AudioTests
+    {
+        static PolyEngine_Audio Open()
+        {
+            EngineTests.OpenEditor().Hide();
+            PolyEngine_Window engine = Application.OpenForms.OfType<PolyEngine_Window>().Last();
+            engine.ExTools.Controls.Cast<Button>().First(b => b.Text == "Audio Editor").PerformClick();
+            return Application.OpenForms.OfType<PolyEngine_Audio>().Last();
+        }
+
+        static string Folder(string audioProject)
+        {
+            return PolyEngine_Streaming.Streaming_GetProjectPath("Demo") + "/Audio/" + audioProject;
+        }
+
+        static ToolStripMenuItem Menu(PolyEngine_Audio audio, string name)
+        {
+            return Ui.Field<ToolStripMenuItem>(audio, name);
+        }
+
+        static void Build(PolyEngine_Audio audio)
+        {
+            Ui.Answer("Yes", "text:0", "text:2", "OK");
+            Menu(audio, "SoundScaleToolStripMenuItem").PerformClick();
+        }
+
+        /// <summary>
+        /// A mouse press on the middle of a grid cell at the default zoom.
+        /// </summary>
+        static void Press(PolyEngine_Audio audio, int column, int row, MouseButtons button)
+        {
+            Panel grid = Ui.Field<Panel>(audio, "audioEditor");
+            int x = grid.Width / 2 - 300 + column * 50 + 25, y = grid.Height / 2 - 300 + row * 50 + 25;
+            Ui.Call(grid, "OnMouseDown", new MouseEventArgs(button, 1, x, y, 0));
+            Ui.Call(grid, "OnMouseUp", new MouseEventArgs(button, 1, x, y, 0));
+        }
+
+        static List<PolyEngine_Audio.audioSheetIdentity.SoundBlock> Blocks(PolyEngine_Audio audio, int sheet = -1)
+        {
+            return audio.audi_audioSheets[sheet < 0 ? audio.audi_selectedSheet : sheet].soundBlocksList;
+        }
+
+        static string Played(Action during)
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try { during(); }
+            finally { Console.SetOut(console); }
+            return output.ToString();
+        }
+
+        [Fact]
+        public void TheToneScaleIsBuiltBeforeAnythingPlays()
+        {
+            PolyEngine_Audio audio = Open();
+            Assert.Equal("Default", audio.audi_ProjectName);
+            Assert.True(Directory.Exists(Folder("Default")));
+            Ui.Shown.Clear();
+            Ui.Answer("OK", "OK");
+            Ui.Field<Button>(audio, "audioPlay").PerformClick();
+            Press(audio, 0, 0, MouseButtons.Left);
+            Assert.All(Ui.Shown, m => Assert.Contains("The sound blocks are not yet generated", m));
+            Assert.Equal(2, Ui.Shown.Count);
+            Assert.Empty(Blocks(audio));
+
+            Ui.Shown.Clear();
+            Build(audio);
+            Assert.Contains("Successfully built!", Ui.Shown.Last());
+            string[] tones = Directory.GetFiles(Folder("Default")).Select(Path.GetFileName).OrderBy(n => n.Length).ThenBy(n => n).ToArray();
+            Assert.Equal(Enumerable.Range(0, 12).Select(i => "bfreq" + i + ".wav"), tones);
+            Assert.All(tones, t => Assert.Equal(44144, new FileInfo(Folder("Default") + "/" + t).Length));
+            audio.Close();
+        }
+
+        [Fact]
+        public void SheetsAndBlocksAreEditedOnTheGrid()
+        {
+            PolyEngine_Audio audio = Open();
+            Build(audio);
+            Press(audio, 2, 3, MouseButtons.Left);
+            Press(audio, 4, 5, MouseButtons.Left);
+            Assert.Equal(new[] { "2,3", "4,5" }, Blocks(audio).Select(b => b.column + "," + b.row));
+            Press(audio, 2, 3, MouseButtons.Right);
+            Assert.Equal(new[] { "4,5" }, Blocks(audio).Select(b => b.column + "," + b.row));
+
+            Ui.Field<Button>(audio, "audioAddSheet").PerformClick();
+            Assert.Equal(2, audio.audi_audioSheets.Count);
+            Assert.Equal(1, audio.audi_selectedSheet);
+            Assert.Empty(Blocks(audio));
+            FlowLayoutPanel sheets = Ui.Field<FlowLayoutPanel>(audio, "audioFlowSheets");
+            sheets.Controls.Cast<Button>().First(b => b.Text == "Sheet 1").PerformClick();
+            Assert.Equal(0, audio.audi_selectedSheet);
+            Ui.Field<Button>(audio, "audioDuplicateSheet").PerformClick();
+            Assert.Equal(3, audio.audi_audioSheets.Count);
+            Assert.Equal(new[] { "4,5" }, Blocks(audio).Select(b => b.column + "," + b.row));
+
+            // The first sheet is never removed; another is.
+            sheets.Controls.Cast<Button>().First(b => b.Text == "Sheet 1").PerformClick();
+            Ui.Answer("Yes");
+            Ui.Field<Button>(audio, "audioRemoveSheet").PerformClick();
+            Assert.Equal(3, audio.audi_audioSheets.Count);
+            sheets.Controls.Cast<Button>().First(b => b.Text == "Sheet 2").PerformClick();
+            Ui.Answer("Yes");
+            Ui.Field<Button>(audio, "audioRemoveSheet").PerformClick();
+            Assert.Equal(2, audio.audi_audioSheets.Count);
+            Assert.Equal(new[] { "Sheet 1", "Sheet 2" }, sheets.Controls.Cast<Button>().Select(b => b.Text));
+
+            // Zoom snaps the grid to hundreds; a middle drag pans it.
+            TrackBar zoom = Ui.Field<TrackBar>(audio, "audiZoom");
+            zoom.Value = 1250;
+            Ui.Call(zoom, "OnScroll", EventArgs.Empty);
+            Assert.Equal(1200, Ui.Field<int>(audio, "audi_GridSize"));
+            zoom.Value = 600;
+            Ui.Call(zoom, "OnScroll", EventArgs.Empty);
+            Panel grid = Ui.Field<Panel>(audio, "audioEditor");
+            Ui.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Middle, 1, 100, 100, 0));
+            Ui.Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.Middle, 0, 150, 80, 0));
+            Ui.Call(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Middle, 1, 150, 80, 0));
+            Assert.Equal(new Point(-2, 2), Ui.Field<Point>(audio, "audi_MoveOffset"));
+            // The panned grid still places the block under the pointer.
+            Press(audio, 0, 0, MouseButtons.Left);
+            Assert.Contains(Blocks(audio), b => b.column == 0 && b.row == 0);
+            audio.Close();
+        }
+
+        [Fact]
+        public void PlayHandsEachPassedBlockToTheSoundDevice()
+        {
+            PolyEngine_Audio audio = Open();
+            Build(audio);
+            Ui.Answer("text:100");
+            Menu(audio, "AudioSpeedToolStripMenuItem").PerformClick();
+            Assert.Equal(0.05f, Ui.Field<float>(audio, "audi_ProjectSpeed"));
+            Press(audio, 0, 11, MouseButtons.Left);
+            Press(audio, 6, 0, MouseButtons.Left);
+
+            string played = Played(() =>
+            {
+                Ui.Field<Button>(audio, "audioPlay").PerformClick();
+                EngineTests.Wait(400);
+                Assert.True(Ui.Field<int>(audio, "audi_CurrentHearingPos") > 0);
+                EngineTests.Wait(500);
+                Ui.Field<Button>(audio, "audioStop").PerformClick();
+            });
+            Assert.Equal(new[] { "bfreq0.wav", "bfreq11.wav" }, played.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Take(2).Select(Path.GetFileName));
+            Assert.False(Ui.Field<Timer>(audio, "voidUpdate").Enabled);
+
+            Ui.Field<Button>(audio, "audioAddSheet").PerformClick();
+            Press(audio, 1, 5, MouseButtons.Left);
+            played = Played(() =>
+            {
+                Ui.Field<Button>(audio, "audioPlayAllSheets").PerformClick();
+                EngineTests.Wait(1800);
+                Ui.Field<Button>(audio, "audioStop").PerformClick();
+            });
+            Assert.Equal(new[] { "bfreq0.wav", "bfreq11.wav", "bfreq6.wav" }, played.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Take(3).Select(Path.GetFileName));
+            audio.Close();
+        }
+
+        [Fact]
+        public void AudioProjectsAreSavedMadeLoadedDeletedAndCleared()
+        {
+            PolyEngine_Audio audio = Open();
+            Build(audio);
+            Press(audio, 1, 2, MouseButtons.Left);
+            Ui.Field<Button>(audio, "audioAddSheet").PerformClick();
+            Press(audio, 3, 4, MouseButtons.Left);
+            Ui.Answer("OK");
+            Menu(audio, "saveProjectToolStripMenuItem").PerformClick();
+            Assert.Equal("2,1,|\n4,3,|\n", File.ReadAllText(Folder("Default") + "/Sheets.txt"));
+            Assert.Equal(0.025f, PolyScript_Utilities.fParse(File.ReadAllText(Folder("Default") + "/Project.txt")));
+
+            Ui.Shown.Clear();
+            foreach (string name in new[] { "", "Default" })
+            {
+                Ui.Answer("Yes", "OK", "text:" + name, "OK");
+                Menu(audio, "newProjectToolStripMenuItem").PerformClick();
+            }
+            Assert.Contains("The field is empty", Ui.Shown[3]);
+            Assert.Contains("'Default' is not allowed", Ui.Shown[7]);
+            Ui.Answer("Yes", "OK", "text:Song");
+            Menu(audio, "newProjectToolStripMenuItem").PerformClick();
+            Assert.Equal("Song", audio.audi_ProjectName);
+            Assert.Single(audio.audi_audioSheets);
+            Assert.Empty(Blocks(audio));
+            Ui.Answer("Yes", "OK", "text:Song", "OK");
+            Menu(audio, "newProjectToolStripMenuItem").PerformClick();
+            Assert.Contains("already exists", Ui.Shown.Last());
+
+            // The wizard lists the audio projects and loads the chosen one.
+            Ui.Answer("Yes", "OK");
+            Ui.Use(f =>
+            {
+                ListBox list = ((PolyEngine_AudioProjectWizard)f).ExAudioProjects;
+                Assert.Equal(new[] { "Default", "Song" }, list.Items.Cast<string>().OrderBy(n => n));
+                list.SelectedItem = "Default";
+                ((PolyEngine_AudioProjectWizard)f).ExLoad.PerformClick();
+            });
+            Menu(audio, "loadProjectToolStripMenuItem").PerformClick();
+            Assert.Equal("Default", audio.audi_ProjectName);
+            Assert.Equal(new[] { "1,2" }, Blocks(audio, 0).Select(b => b.column + "," + b.row));
+            Assert.Equal(new[] { "3,4" }, Blocks(audio, 1).Select(b => b.column + "," + b.row));
+
+            Ui.Shown.Clear();
+            Ui.Answer("OK");
+            Menu(audio, "DeleteAudioToolStripMenuItem").PerformClick();
+            Assert.Contains("cannot be removed", Ui.Shown.Single());
+            audio.audi_ProjectName = "Song";
+            audio.Audio_LoadProject();
+            Ui.Answer("No");
+            Menu(audio, "DeleteAudioToolStripMenuItem").PerformClick();
+            Assert.True(Directory.Exists(Folder("Song")));
+            Ui.Answer("Yes");
+            Menu(audio, "DeleteAudioToolStripMenuItem").PerformClick();
+            Assert.False(Directory.Exists(Folder("Song")));
+            Assert.Equal("Default", audio.audi_ProjectName);
+            Assert.Equal(2, audio.audi_audioSheets.Count);
+
+            Ui.Answer("Yes");
+            Menu(audio, "clearWorkspaceToolStripMenuItem").PerformClick();
+            Assert.Single(audio.audi_audioSheets);
+            Assert.Empty(Blocks(audio));
+            audio.Close();
+        }
+    }
+}
