@@ -50,6 +50,30 @@ namespace PolyEngine.Tests
             answers.Enqueue(action);
         }
 
+        /// <summary>
+        /// Picks a colour in the next colour dialog and presses OK.
+        /// </summary>
+        public static void PickColor(System.Drawing.Color color)
+        {
+            Use(f =>
+            {
+                ((ColorDialog)Field<CommonDialog>(f, "owner")).Color = color;
+                All(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Types a file name into the next file dialog and presses its Save or Open button.
+        /// </summary>
+        public static void ChooseFile(string path)
+        {
+            Use(f =>
+            {
+                All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+        }
+
         static void AnswerOpenDialog()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
