@@ -72,6 +72,7 @@ namespace PolyEngine
             ExMenu.Items.Add("Stop", null, (o, e) => ss_EngineWindow.EDITOR_Code_STOP());
             ExMenu.Items.Add("Text To Blocks", null, (o, e) => SS_ConvertToVisual());
             ExMenu.Items.Add("Blocks To Text", null, (o, e) => hexaGlobal_RefreshEditor());
+            ExMenu.Items.Add(new ToolStripLabel("Add Block"));
             ExMenu.Items.Add(ExPalette);
             ExScripts.DropDownStyle = ComboBoxStyle.DropDownList;
             ExScripts.SelectedIndexChanged += (o, e) => { if (ExScripts.SelectedItem != null && (string)ExScripts.SelectedItem != ss_ScriptName) SS_OpenScript((string)ExScripts.SelectedItem); };

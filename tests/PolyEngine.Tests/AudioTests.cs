@@ -12,10 +12,7 @@ namespace PolyEngine.Tests
     {
         static PolyEngine_Audio Open()
         {
-            EngineTests.OpenEditor().Hide();
-            PolyEngine_Window engine = Application.OpenForms.OfType<PolyEngine_Window>().Last();
-            engine.ExTools.Controls.Cast<Button>().First(b => b.Text == "Audio Editor").PerformClick();
-            return Application.OpenForms.OfType<PolyEngine_Audio>().Last();
+            return EngineTests.OpenTool<PolyEngine_Audio>("Audio Editor");
         }
 
         static string Folder(string audioProject)

@@ -12,10 +12,7 @@ namespace PolyEngine.Tests
     {
         static PolyEngine_Drawing Open()
         {
-            EngineTests.OpenEditor().Hide();
-            PolyEngine_Window engine = Application.OpenForms.OfType<PolyEngine_Window>().Last();
-            engine.ExTools.Controls.Cast<Button>().First(b => b.Text == "Drawing Creator").PerformClick();
-            return Application.OpenForms.OfType<PolyEngine_Drawing>().Last();
+            return EngineTests.OpenTool<PolyEngine_Drawing>("Drawing Creator");
         }
 
         static Bitmap Canvas(PolyEngine_Drawing d)

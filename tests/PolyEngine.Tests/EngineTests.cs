@@ -28,6 +28,17 @@ namespace PolyEngine.Tests
             return editor;
         }
 
+        /// <summary>
+        /// Opens another editor of project "Demo" through its button in the engine window.
+        /// </summary>
+        public static T OpenTool<T>(string button) where T : Form
+        {
+            PolyScript_Window editor = OpenEditor();
+            editor.Hide();
+            editor.ss_EngineWindow.ExTools.Controls.Cast<Button>().First(b => b.Text == button).PerformClick();
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
         public static PolyScript_Window Run(params string[] lines)
         {
             PolyScript_Window editor = OpenEditor();
