@@ -136,18 +136,14 @@ namespace PolyEngine.Tests
         {
             PolyEngine_Audio audio = Open();
             Build(audio);
-            Ui.Answer("text:100");
-            Menu(audio, "AudioSpeedToolStripMenuItem").PerformClick();
-            Assert.Equal(0.05f, Ui.Field<float>(audio, "audi_ProjectSpeed"));
             Press(audio, 0, 11, MouseButtons.Left);
             Press(audio, 6, 0, MouseButtons.Left);
 
             string played = Played(() =>
             {
                 Ui.Field<Button>(audio, "audioPlay").PerformClick();
-                EngineTests.Wait(400);
+                EngineTests.Wait(2500);
                 Assert.True(Ui.Field<int>(audio, "audi_CurrentHearingPos") > 0);
-                EngineTests.Wait(500);
                 Ui.Field<Button>(audio, "audioStop").PerformClick();
             });
             Assert.Equal(new[] { "bfreq0.wav", "bfreq11.wav" }, played.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Take(2).Select(Path.GetFileName));
@@ -158,10 +154,17 @@ namespace PolyEngine.Tests
             played = Played(() =>
             {
                 Ui.Field<Button>(audio, "audioPlayAllSheets").PerformClick();
-                EngineTests.Wait(1800);
+                EngineTests.Wait(3500);
                 Ui.Field<Button>(audio, "audioStop").PerformClick();
             });
             Assert.Equal(new[] { "bfreq0.wav", "bfreq11.wav", "bfreq6.wav" }, played.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Take(3).Select(Path.GetFileName));
+
+            // Audio Speed 100 doubles the playhead's step.
+            Ui.Answer("text:100");
+            Menu(audio, "AudioSpeedToolStripMenuItem").PerformClick();
+            Ui.SetField(audio, "audi_CurrentHearingPos", 0);
+            Ui.Call(audio, "voidUpdate_Tick", null, EventArgs.Empty);
+            Assert.Equal(30, Ui.Field<int>(audio, "audi_CurrentHearingPos"));
             audio.Close();
         }
 
