@@ -44,8 +44,8 @@ namespace PolyEngine {
         private int audi_ProjectSize = 12;
         private int audi_ProjectOctave = 2;
         /// <summary>
-        /// Fraction of GridSize the playhead moves per tick. 0.025 is also the floor applied on
-        /// load.
+        /// Fraction of GridSize the playhead moves per tick. 0.0025, the slowest speed the Audio
+        /// Speed box gives, is the floor applied on load.
         /// </summary>
         private float audi_ProjectSpeed = 0.025f;
         private bool audi_ShowGrid = true;
@@ -206,11 +206,13 @@ namespace PolyEngine {
 
             // This is useful in finding a block depending on the rows & columns
             // The idea is to traverse all the way to a point that contains the intended column and rows
-            int eachBlockSize = (int)Math.Round((double)audi_GridSize / audi_ProjectSize);
+            // The cells are the painted ones: the truncated size of AudioEditor_Paint, and no more
+            // than ProjectSize of them on each side.
+            int eachBlockSize = audi_GridSize / audi_ProjectSize;
             int column = 0;
             int row = 0;
-            for (int x = 0; x <= audi_GridSize; x += eachBlockSize) {
-                for (int y = 0; y < audi_GridSize; y += eachBlockSize) {
+            for (int x = 0; x < audi_ProjectSize * eachBlockSize; x += eachBlockSize) {
+                for (int y = 0; y < audi_ProjectSize * eachBlockSize; y += eachBlockSize) {
                     // Let's see if the current block touches the selected point
                     int leftX = (audioEditor.Width / 2 - audi_GridSize / 2) + x - audi_MoveOffset.X;
                     int topY = (audioEditor.Height / 2 - audi_GridSize / 2) + y - audi_MoveOffset.Y;
@@ -218,7 +220,7 @@ namespace PolyEngine {
                     int bottomY = (audioEditor.Height / 2 - audi_GridSize / 2) + y + eachBlockSize - audi_MoveOffset.Y;
                     
                     // We have it :)
-                    if (p.X >= leftX && p.X <= rightX && p.Y >= topY && p.Y <= bottomY) {
+                    if (p.X >= leftX && p.X < rightX && p.Y >= topY && p.Y < bottomY) {
                         // Add or remove the block based on given "addBlock"
                         if (addBlock) audi_audioSheets[audi_selectedSheet].soundBlocksList.Add(new audioSheetIdentity.SoundBlock { column = column, row = row, mediaPlayer = new MediaPlayer()});
                         else audi_audioSheets[audi_selectedSheet].soundBlocksList.Remove(Audio_GetSoundBlockAtRowColumn(audi_audioSheets[audi_selectedSheet], column, row));
@@ -299,8 +301,8 @@ namespace PolyEngine {
                 }
             }
 
-            // Applied after reading, so a stored speed below 0.025 is raised to it.
-            if (audi_ProjectSpeed < 0.025f) audi_ProjectSpeed = 0.025f;
+            // Applied after reading, so a stored speed below 0.0025 is raised to it.
+            if (audi_ProjectSpeed < 0.0025f) audi_ProjectSpeed = 0.0025f;
 
             // Refresh the control panel sheets
             Audio_RefreshSheets();

@@ -119,12 +119,15 @@ namespace PolyEngine
             }
             else if (e.Button == MouseButtons.Left)
             {
+                // The press point is read from the pointer: Mono hands a press on the disabled
+                // marker under the pointer to the canvas in the marker's own coordinates.
+                Point pressed = drawPaintSource.PointToClient(Control.MousePosition);
                 // Snaps to the nearest multiple of dSnapping. The decimal division keeps the
                 // fraction, and Math.Round on a decimal rounds halves to even. With snapping 10, X
                 // 23 gives 2.3, then 2, then 20. X 25 gives 2.5, then 2, then 20. X 35 gives 3.5,
                 // then 4, then 40.
-                dStartMousePos = new Point((int)Math.Round((decimal)e.Location.X / dSnapping) * dSnapping, (int)Math.Round((decimal)e.Location.Y / dSnapping) * dSnapping);
-                dMousePos = new Point((int)Math.Round((decimal)e.Location.X / dSnapping) * dSnapping, (int)Math.Round((decimal)e.Location.Y / dSnapping) * dSnapping);
+                dStartMousePos = new Point((int)Math.Round((decimal)pressed.X / dSnapping) * dSnapping, (int)Math.Round((decimal)pressed.Y / dSnapping) * dSnapping);
+                dMousePos = new Point((int)Math.Round((decimal)pressed.X / dSnapping) * dSnapping, (int)Math.Round((decimal)pressed.Y / dSnapping) * dSnapping);
                 if (dDrawingTool == dDrawingTool_.Lines || dDrawingTool == dDrawingTool_.Square || dDrawingTool == dDrawingTool_.Ellipse)
                 {
                     dPointerA.Visible = true;

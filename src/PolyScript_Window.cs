@@ -37,6 +37,10 @@ namespace PolyEngine
         public Control ss_SelectedElement;
         public Control ss_GrabbedElement;
         private bool ss_Converting;
+        /// <summary>
+        /// Set when the script text changes after the blocks last matched it.
+        /// </summary>
+        private bool ss_TextEdited;
 
         public PolyScript_Window()
         {
@@ -51,6 +55,7 @@ namespace PolyEngine
             ExScriptText.WordWrap = false;
             ExScriptText.Dock = DockStyle.Fill;
             ExScriptText.Font = new Font(FontFamily.GenericMonospace, 9);
+            ExScriptText.TextChanged += (o, e) => ss_TextEdited = true;
             ExConsoleOutput.Multiline = true;
             ExConsoleOutput.ReadOnly = true;
             ExConsoleOutput.ScrollBars = ScrollBars.Vertical;
@@ -71,7 +76,7 @@ namespace PolyEngine
             ExMenu.Items.Add("Run", null, (o, e) => SS_Run());
             ExMenu.Items.Add("Stop", null, (o, e) => ss_EngineWindow.EDITOR_Code_STOP());
             ExMenu.Items.Add("Text To Blocks", null, (o, e) => SS_ConvertToVisual());
-            ExMenu.Items.Add("Blocks To Text", null, (o, e) => hexaGlobal_RefreshEditor());
+            ExMenu.Items.Add("Blocks To Text", null, (o, e) => { ss_TextEdited = false; hexaGlobal_RefreshEditor(); });
             ExMenu.Items.Add(new ToolStripLabel("Add Block"));
             ExMenu.Items.Add(ExPalette);
             ExScripts.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -84,6 +89,7 @@ namespace PolyEngine
                 if (ExPalette.SelectedIndex < 0) return;
                 PolyEngine_SourceCode._SEMANTICS sem = PolyEngine_SourceCode.SEMANTICS[ExPalette.SelectedIndex];
                 ExPalette.SelectedIndex = -1;
+                SS_BlocksFollowText();
                 SS_GLOBAL_CreateEditorElement(sem.Key, sem.Tag, true);
             };
             Controls.Add(ExMenu);
@@ -199,12 +205,23 @@ namespace PolyEngine
         }
 
         /// <summary>
+        /// Rebuilds the blocks from the script text when the text was edited since the blocks
+        /// last matched it, so that no block action writes over a statement; true when it did.
+        /// </summary>
+        private bool SS_BlocksFollowText()
+        {
+            if (!ss_TextEdited) return false;
+            SS_ConvertToVisual();
+            return true;
+        }
+
+        /// <summary>
         /// Writes the script text from the blocks: the Start statements, then "-Update", each
         /// function and each condition branch as its own "-Name" body ended by a blank line.
         /// </summary>
         public void hexaGlobal_RefreshEditor()
         {
-            if (ss_Converting) return;
+            if (ss_Converting || SS_BlocksFollowText()) return;
             List<Control> blocks = SS_GetBlocks();
             PolyEngine_Convertors convertor = new PolyEngine_Convertors { scriptSource = this };
             Dictionary<string, List<string>> bodies = new Dictionary<string, List<string>>();
@@ -246,6 +263,7 @@ namespace PolyEngine
                 text.Add("");
             }
             ExScriptText.Lines = text.ToArray();
+            ss_TextEdited = false;
         }
 
         public void SS_ConvertToVisual()
@@ -258,6 +276,7 @@ namespace PolyEngine
             finally
             {
                 ss_Converting = false;
+                ss_TextEdited = false;
             }
         }
 
@@ -269,13 +288,15 @@ namespace PolyEngine
         }
 
         /// <summary>
-        /// Opens a script of the project; a project made with "Use Visual Script" shows it as
-        /// blocks.
+        /// Opens a script of the project without the blocks of the one before; a project made
+        /// with "Use Visual Script" shows it as blocks.
         /// </summary>
         public void SS_OpenScript(string scriptName)
         {
             ss_ScriptName = scriptName;
+            foreach (Control block in SS_GetBlocks()) Controls.Remove(block);
             ExScriptText.Lines = PolyEngine_Streaming.Streaming_LoadScript(ss_ProjectName, scriptName);
+            ss_TextEdited = true;
             string[] configs = PolyEngine_Streaming.Streaming_GetProjectConfigs(ss_ProjectName);
             if (configs.Length > 1 && configs[1] == true.ToString())
                 SS_ConvertToVisual();

@@ -36,8 +36,17 @@ namespace PolyEngine.Tests
         /// </summary>
         static void Press(PolyEngine_Audio audio, int column, int row, MouseButtons button)
         {
+            PressAt(audio, column * 50 + 25, row * 50 + 25, 600, button);
+        }
+
+        /// <summary>
+        /// A mouse press at x, y from the top left corner of a grid of the given size.
+        /// </summary>
+        static void PressAt(PolyEngine_Audio audio, int x, int y, int gridSize, MouseButtons button = MouseButtons.Left)
+        {
             Panel grid = Ui.Field<Panel>(audio, "audioEditor");
-            int x = grid.Width / 2 - 300 + column * 50 + 25, y = grid.Height / 2 - 300 + row * 50 + 25;
+            x += grid.Width / 2 - gridSize / 2;
+            y += grid.Height / 2 - gridSize / 2;
             Ui.Call(grid, "OnMouseDown", new MouseEventArgs(button, 1, x, y, 0));
             Ui.Call(grid, "OnMouseUp", new MouseEventArgs(button, 1, x, y, 0));
         }
@@ -128,6 +137,46 @@ namespace PolyEngine.Tests
             // The panned grid still places the block under the pointer.
             Press(audio, 0, 0, MouseButtons.Left);
             Assert.Contains(Blocks(audio), b => b.column == 0 && b.row == 0);
+            audio.Close();
+        }
+
+        [Fact]
+        public void AClickTakesThePaintedCellUnderThePointerOnly()
+        {
+            PolyEngine_Audio audio = Open();
+            Build(audio);
+            PressAt(audio, 620, 125, 600);
+            Assert.Empty(Blocks(audio));
+            // On the line between columns 0 and 1.
+            PressAt(audio, 50, 125, 600);
+            Assert.Equal(new[] { "1,2" }, Blocks(audio).Select(b => b.column + "," + b.row));
+
+            // At zoom 800 the painted cells are 800 / 12 = 66 px.
+            TrackBar zoom = Ui.Field<TrackBar>(audio, "audiZoom");
+            zoom.Value = 800;
+            Ui.Call(zoom, "OnScroll", EventArgs.Empty);
+            PressAt(audio, 11 * 66 + 8, 11 * 66 + 8, 800);
+            PressAt(audio, 12 * 66 + 2, 12 * 66 + 2, 800);
+            Assert.Equal(new[] { "1,2", "11,11" }, Blocks(audio).Select(b => b.column + "," + b.row));
+            audio.Close();
+        }
+
+        [Fact]
+        public void TheSlowestSpeedComesBackAfterAReload()
+        {
+            PolyEngine_Audio audio = Open();
+            Ui.Answer("text:5", "OK");
+            Menu(audio, "AudioSpeedToolStripMenuItem").PerformClick();
+            Menu(audio, "saveProjectToolStripMenuItem").PerformClick();
+            PolyEngine_Window engine = audio.polySender;
+            audio.Close();
+
+            engine.ExTools.Controls.Cast<Button>().First(b => b.Text == "Audio Editor").PerformClick();
+            audio = Application.OpenForms.OfType<PolyEngine_Audio>().Last();
+            Ui.Shown.Clear();
+            Ui.Answer("Cancel");
+            Menu(audio, "AudioSpeedToolStripMenuItem").PerformClick();
+            Assert.Matches(@"Current Speed: 5\b", Ui.Shown.Single());
             audio.Close();
         }
 

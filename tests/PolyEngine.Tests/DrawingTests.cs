@@ -33,7 +33,13 @@ namespace PolyEngine.Tests
         static void Stroke(PolyEngine_Drawing d, MouseButtons button, params Point[] points)
         {
             PictureBox canvas = Ui.Field<PictureBox>(d, "drawPaintSource");
-            Ui.Call(canvas, "OnMouseDown", new MouseEventArgs(button, 1, points[0].X, points[0].Y, 0));
+            // The pointer moves to the first point and the marker follows it. Mono then hands a
+            // press on the marker to the canvas in the marker's own coordinates.
+            Cursor.Position = canvas.PointToScreen(points[0]);
+            Ui.Call(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, points[0].X, points[0].Y, 0));
+            Rectangle marker = Ui.Field<Control>(d, "dPointerB").Bounds;
+            Point at = marker.Contains(points[0]) ? new Point(points[0].X - marker.X, points[0].Y - marker.Y) : points[0];
+            Ui.Call(canvas, "OnMouseDown", new MouseEventArgs(button, 1, at.X, at.Y, 0));
             foreach (Point p in points.Skip(1))
                 Ui.Call(canvas, "OnMouseMove", new MouseEventArgs(button, 0, p.X, p.Y, 0));
             Point last = points.Last();

@@ -183,6 +183,43 @@ namespace PolyEngine.Tests
             editor.Hide();
         }
 
+        static void Place(PolyScript_Window editor, string type)
+        {
+            editor.ExPalette.SelectedItem = type;
+            Ui.Call(editor, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 300, 0));
+        }
+
+        [Fact]
+        public void APlacedBlockKeepsTheTextOfTheOpenScriptOnly()
+        {
+            PolyScript_Window editor = EngineTests.OpenEditor();
+            // Typed text that was never turned into blocks.
+            editor.ExScriptText.Lines = new[] { "Console-Out hi;" };
+            Place(editor, "Console-Out");
+            Assert.Equal("Console-Out hi;\nConsole-Out Text", Text(editor));
+            Assert.Equal(2, Blocks(editor, "Console-Out").Length);
+
+            // Another script starts with none of these blocks.
+            Ui.Answer("text:Enemy");
+            Menu(editor, "New Script").PerformClick();
+            Assert.Empty(Blocks(editor, "Console-Out"));
+            editor.ExScriptText.Lines = new[] { "Console-Out Enemy runs;" };
+            Menu(editor, "Save Script").PerformClick();
+            Place(editor, "Console-Out");
+            Assert.Equal("Console-Out Enemy runs;\nConsole-Out Text", Text(editor));
+            editor.ExScripts.SelectedItem = "Default";
+            Assert.Empty(Blocks(editor, "Console-Out"));
+
+            // A move on blocks older than the text rebuilds them from the text instead.
+            Menu(editor, "Text To Blocks").PerformClick();
+            editor.ExScriptText.AppendText(Environment.NewLine + "Console-Out c;");
+            Grab(Blocks(editor, "Console-Out")[0]);
+            Click(editor.ExUpdate);
+            Assert.Equal("Console-Out hi;\nConsole-Out Text\nConsole-Out c;", Text(editor));
+            Assert.Equal(3, Blocks(editor, "Console-Out").Length);
+            editor.Hide();
+        }
+
         static PolyScript_Window Blocked(string script)
         {
             PolyScript_Window editor = EngineTests.OpenEditor();
