@@ -12,7 +12,10 @@ namespace PolyEngine.Tests
     {
         static PolyEngine_Drawing Open()
         {
-            return EngineTests.OpenTool<PolyEngine_Drawing>("Drawing Creator");
+            PolyEngine_Drawing d = EngineTests.OpenTool<PolyEngine_Drawing>("Drawing Creator");
+            // On screen, so the pointer can reach every point of the canvas.
+            d.Location = Point.Empty;
+            return d;
         }
 
         static Bitmap Canvas(PolyEngine_Drawing d)
@@ -36,6 +39,7 @@ namespace PolyEngine.Tests
             // The pointer moves to the first point and the marker follows it. Mono then hands a
             // press on the marker to the canvas in the marker's own coordinates.
             Cursor.Position = canvas.PointToScreen(points[0]);
+            Assert.Equal(points[0], canvas.PointToClient(Cursor.Position));
             Ui.Call(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, points[0].X, points[0].Y, 0));
             Rectangle marker = Ui.Field<Control>(d, "dPointerB").Bounds;
             Point at = marker.Contains(points[0]) ? new Point(points[0].X - marker.X, points[0].Y - marker.Y) : points[0];
