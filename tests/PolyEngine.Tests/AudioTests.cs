@@ -171,8 +171,7 @@ namespace PolyEngine.Tests
             PolyEngine_Window engine = audio.polySender;
             audio.Close();
 
-            engine.ExTools.Controls.Cast<Button>().First(b => b.Text == "Audio Editor").PerformClick();
-            audio = Application.OpenForms.OfType<PolyEngine_Audio>().Last();
+            audio = EngineTests.Press<PolyEngine_Audio>(engine, "Audio Editor");
             Ui.Shown.Clear();
             Ui.Answer("Cancel");
             Menu(audio, "AudioSpeedToolStripMenuItem").PerformClick();

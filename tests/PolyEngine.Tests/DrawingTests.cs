@@ -188,8 +188,7 @@ namespace PolyEngine.Tests
 
             // The engine opens a resource image in a new drawing creator.
             engine.ExResources.SelectedIndex = 0;
-            engine.ExTools.Controls.Cast<Button>().First(b => b.Text == "Open Image").PerformClick();
-            PolyEngine_Drawing opened = Application.OpenForms.OfType<PolyEngine_Drawing>().Last();
+            PolyEngine_Drawing opened = EngineTests.Press<PolyEngine_Drawing>(engine, "Open Image");
             Assert.NotSame(d, opened);
             Assert.Equal(new Size(40, 20), Canvas(opened).Size);
             opened.Close();

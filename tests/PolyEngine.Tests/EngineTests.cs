@@ -21,9 +21,7 @@ namespace PolyEngine.Tests
             PolyEngine_Streaming.Streaming_CreateNewProject(new PolyEngine_Streaming.IO_ProjectConfigs("Demo", visual, "None"));
             PolyEngine_Window engine = new PolyEngine_Window { ess_ProjectName = "Demo" };
             engine.Show();
-            Button open = engine.ExTools.Controls.Cast<Button>().First(b => b.Text == "Script Editor");
-            open.PerformClick();
-            PolyScript_Window editor = Application.OpenForms.OfType<PolyScript_Window>().Last();
+            PolyScript_Window editor = Press<PolyScript_Window>(engine, "Script Editor");
             Assert.Same(engine, editor.ss_EngineWindow);
             return editor;
         }
@@ -35,7 +33,15 @@ namespace PolyEngine.Tests
         {
             PolyScript_Window editor = OpenEditor();
             editor.Hide();
-            editor.ss_EngineWindow.ExTools.Controls.Cast<Button>().First(b => b.Text == button).PerformClick();
+            return Press<T>(editor.ss_EngineWindow, button);
+        }
+
+        /// <summary>
+        /// Presses a button of the engine window and returns the newest form of the type it opens.
+        /// </summary>
+        public static T Press<T>(PolyEngine_Window engine, string button) where T : Form
+        {
+            engine.ExTools.Controls.Cast<Button>().First(b => b.Text == button).PerformClick();
             return Application.OpenForms.OfType<T>().Last();
         }
 
