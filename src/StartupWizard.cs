@@ -41,14 +41,18 @@ namespace PolyEngine
         private void RefreshProjects()
         {
             // Rebuilds the list from disk, so deleted folders disappear and existing rows are not
-            // duplicated.
+            // duplicated. The old rows are disposed, not only removed.
+            Control[] oldRows = ExProjects.Controls.Cast<Control>().ToArray();
             ExProjects.Controls.Clear();
+            foreach (Control row in oldRows) row.Dispose();
 
             // Create new project panel for each project folder.
 
             string[] projects = System.IO.Directory.GetDirectories(PolyEngine_Streaming.IO_DefaultPath);
             foreach (string item in projects)
             {
+                // A folder without the configuration file is not a project.
+                if (!System.IO.File.Exists(item + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Configurations + PolyEngine_Streaming.IO_FileRegister_DefaultExtension)) continue;
                 StartUpWizard_ProjectPanel curPan = new StartUpWizard_ProjectPanel();
                 ExProjects.Controls.Add(curPan);
                 curPan.ExProject_Name.Text = System.IO.Path.GetFileName(item);
@@ -91,13 +95,13 @@ namespace PolyEngine
             if (System.Windows.Forms.MessageBox.Show("Are you sure you want to delete this project with all it's content?\n[" + PolyEngine_Streaming.IO_DefaultPath + ProjectName + "]", "Delete this project?", MessageBoxButtons.YesNo) == DialogResult.No) return;
             try
             {
-                // Recursive, so it removes the project folder with all its files. Only IOException
-                // is handled here.
+                // Recursive, so it removes the project folder with all its files. A file in use
+                // and a file without access rights are both reported.
                 System.IO.Directory.Delete(PolyEngine_Streaming.IO_DefaultPath + ProjectName, true);
                 // Runs only after a successful delete.
                 RefreshProjects();
             }
-            catch (System.IO.IOException ex)
+            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
             {
                 System.Windows.Forms.MessageBox.Show("Error occured while deleting project [" + ProjectName + "]. Exception: " + ex.Message);
             }

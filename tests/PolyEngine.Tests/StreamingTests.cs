@@ -81,6 +81,8 @@ namespace PolyEngine.Tests
             Ui.NewProjectsFolder();
             PolyEngine_Streaming.Streaming_CreateNewProject(new PolyEngine_Streaming.IO_ProjectConfigs("Demo", true, "Percents"));
             PolyEngine_Streaming.Streaming_CreateNewProject(new PolyEngine_Streaming.IO_ProjectConfigs("Old", false, "None"));
+            // A folder without a configuration file is no project.
+            Directory.CreateDirectory(PolyEngine_Streaming.IO_DefaultPath + "Stray");
             StartupWizard wizard = OpenWizard(PolyEngine_Streaming.IO_DefaultPath);
             StartUpWizard_ProjectPanel[] rows = Ui.Field<FlowLayoutPanel>(wizard, "ExProjects").Controls.Cast<StartUpWizard_ProjectPanel>().OrderBy(r => r.ExProject_Name.Text).ToArray();
             DateTime today = DateTime.Now;
