@@ -97,9 +97,12 @@ namespace PolyEngine
             }
 
             Bitmap bitm = new Bitmap(dWidth, dHeight);
-            var graph = Graphics.FromImage(bitm);
-            graph.FillRectangle(new SolidBrush(dDrawingStartingColor), 0, 0, drawPaintSource.Width, drawPaintSource.Height);
+            using (var graph = Graphics.FromImage(bitm))
+            using (var brush = new SolidBrush(dDrawingStartingColor))
+                graph.FillRectangle(brush, 0, 0, bitm.Width, bitm.Height);
+            Image oldImage = drawPaintSource.Image;
             drawPaintSource.Image = bitm;
+            if (oldImage != null) oldImage.Dispose();
             // A new canvas drops all shape records, so Fill and Erase no longer find shapes from
             // the old image.
             dRegPoints.Clear();
@@ -187,6 +190,14 @@ namespace PolyEngine
                     dRegPoints.Clear();
                     return;
                 }
+                else if (dDrawingTool == dDrawingTool_.Fill)
+                {
+                    // A click fills the shape under the pointer too; a fill stores no record.
+                    dDrawMain = false;
+                    Draw_MainDrawFunct();
+                    dRegPoints.Clear();
+                    return;
+                }
                 else if (dDrawingTool == dDrawingTool_.Square) { Draw_MainDrawFunct(); }
                 else if (dDrawingTool == dDrawingTool_.Ellipse) { Draw_MainDrawFunct(); }
                 else if (dDrawingTool == dDrawingTool_.Erase)
@@ -194,12 +205,13 @@ namespace PolyEngine
                     dDrawMain = false;
                     dRegDrawings_ dFoundArray = Draw_PointInPoint();
 
-                    if (dFoundArray.dArrayFound) { dRegDrawings.Remove(dFoundArray); }
+                    // The stored record has dArrayFound false, so the copy is matched with it reset.
+                    if (dFoundArray.dArrayFound) { dFoundArray.dArrayFound = false; dRegDrawings.Remove(dFoundArray); }
                     dRegPoints.Clear();
                     return;
                 }
             }
-            // Free, rectangle, ellipse and fill strokes end here and are stored as one record.
+            // Free, rectangle and ellipse strokes end here and are stored as one record.
             if (e.Button == MouseButtons.Left)
             {
                 dDrawMain = false;
@@ -238,7 +250,8 @@ namespace PolyEngine
             }
             else if (dDrawingTool == dDrawingTool_.Square)
             {
-                g.DrawRectangle(new Pen(dDrawSelectedColor, dBrushSize), dStartMousePos.X, dStartMousePos.Y, dMousePos.X - dStartMousePos.X, dMousePos.Y - dStartMousePos.Y);
+                // Drawn from the top-left corner, so a drag up or to the left draws too.
+                g.DrawRectangle(new Pen(dDrawSelectedColor, dBrushSize), Math.Min(dStartMousePos.X, dMousePos.X), Math.Min(dStartMousePos.Y, dMousePos.Y), Math.Abs(dMousePos.X - dStartMousePos.X), Math.Abs(dMousePos.Y - dStartMousePos.Y));
                 // Corners are stored in the order start, top-right, opposite, bottom-left, because
                 // the start point was added on mouse down. Fill of an ellipse reads width from
                 // points [1] and [0] and height from points [2] and [0], so this order must hold.
@@ -262,6 +275,9 @@ namespace PolyEngine
             {
                 if (dRegPoints.Count > 1)
                 {
+                    // Over a see-through background the eraser must replace pixels, not blend
+                    // onto them.
+                    if (dDrawingStartingColor.A < 255) g.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
                     g.DrawLines(new Pen(dDrawingStartingColor, dBrushSize), dRegPoints.ToArray());
                 }
             }

@@ -102,10 +102,23 @@ namespace PolyEngine.Tests
             Assert.Equal(Color.Blue.ToArgb(), Pixel(d, 150, 150));
             Stroke(d, MouseButtons.Left, new Point(250, 250), new Point(251, 251));
             Assert.Equal(White, Pixel(d, 250, 250));
+            // A plain click fills too, and a fill adds no shape.
+            int shapes = d.dRegDrawings.Count;
+            Stroke(d, MouseButtons.Left, new Point(240, 50));
+            Assert.Equal(Color.Blue.ToArgb(), Pixel(d, 240, 50));
+            Assert.Equal(shapes, d.dRegDrawings.Count);
+
+            // A rectangle dragged up and to the left.
+            Tool(d, "toolSquare");
+            Stroke(d, MouseButtons.Left, new Point(290, 290), new Point(260, 260));
+            Assert.Equal(Color.Blue.ToArgb(), Pixel(d, 261, 275));
 
             Tool(d, "toolErase");
             Stroke(d, MouseButtons.Left, new Point(10, 10), new Point(30, 10), new Point(50, 10));
             Assert.Equal(White, Pixel(d, 40, 10));
+            // Erase released inside the red rectangle forgets it, so Fill no longer finds it.
+            Stroke(d, MouseButtons.Left, new Point(150, 150));
+            Assert.DoesNotContain(d.dRegDrawings, r => r.dRegPoints.Contains(new Point(100, 100)));
             d.Close();
         }
 
@@ -126,6 +139,7 @@ namespace PolyEngine.Tests
             Ui.Answer("text:3", "text:2000");
             Menu(d, "setDrawingSizeToolStripMenuItem");
             Assert.Equal(new Size(5, 1000), Canvas(d).Size);
+            Assert.Equal(White, Pixel(d, 4, 999));
             Ui.Answer("text:120", "text:80");
             Menu(d, "setDrawingSizeToolStripMenuItem");
             Assert.Equal(new Size(120, 80), Canvas(d).Size);
@@ -156,6 +170,9 @@ namespace PolyEngine.Tests
             Menu(d, "transparentBackgroundToolStripMenuItem");
             Assert.Equal(0, Canvas(d).GetPixel(5, 5).A);
             Assert.Equal(Black, Pixel(d, 30, 10));
+            Tool(d, "toolErase");
+            Stroke(d, MouseButtons.Left, new Point(10, 10), new Point(50, 10));
+            Assert.Equal(0, Canvas(d).GetPixel(30, 10).A);
             d.Close();
         }
 
