@@ -132,7 +132,7 @@ namespace PolyEngine {
         public void Audio_RefreshSheets() {
             // Clear flow panel
             for (int i = audioFlowSheets.Controls.Count - 1; i >= 0; i--)
-                audioFlowSheets.Controls.Remove(audioFlowSheets.Controls[i]);
+                audioFlowSheets.Controls[i].Dispose();
 
             // Guarantees at least one sheet, so audi_selectedSheet 0 always indexes a sheet.
             if (audi_audioSheets.Count == 0)
@@ -173,11 +173,11 @@ namespace PolyEngine {
                 return;
             }
 
-            // Reset all the played indicator
-            foreach (var i in audi_audioSheets[audi_selectedSheet].soundBlocksList) i.played = false;
-
             // Start Normal..
             if(playAll) Audio_SelectSheet("0");
+
+            // Reset all the played indicator of the sheet that plays first
+            foreach (var i in audi_audioSheets[audi_selectedSheet].soundBlocksList) i.played = false;
             playAllSheets = playAll;
             audi_CurrentHearingPos = 0;
             voidUpdate.Start();
@@ -222,7 +222,8 @@ namespace PolyEngine {
                     // We have it :)
                     if (p.X >= leftX && p.X < rightX && p.Y >= topY && p.Y < bottomY) {
                         // Add or remove the block based on given "addBlock"
-                        if (addBlock) audi_audioSheets[audi_selectedSheet].soundBlocksList.Add(new audioSheetIdentity.SoundBlock { column = column, row = row, mediaPlayer = new MediaPlayer()});
+                        // A cell holds one block, so a click on a taken cell adds none.
+                        if (addBlock) { if (Audio_GetSoundBlockAtRowColumn(audi_audioSheets[audi_selectedSheet], column, row) == null) audi_audioSheets[audi_selectedSheet].soundBlocksList.Add(new audioSheetIdentity.SoundBlock { column = column, row = row, mediaPlayer = new MediaPlayer()}); }
                         else audi_audioSheets[audi_selectedSheet].soundBlocksList.Remove(Audio_GetSoundBlockAtRowColumn(audi_audioSheets[audi_selectedSheet], column, row));
 
                         // Mission completed

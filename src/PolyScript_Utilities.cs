@@ -62,11 +62,11 @@ namespace PolyEngine
 
         public static int CustomNormalize(int initialMax, int min, int max)
         {
-            return (int)((max / initialMax) * (min));
+            return (int)((double)max / initialMax * min);
         }
         /// <summary>
         /// Scales min by max/initialMax: initialMax 4, min 3, max 8 gives 6. A zero initialMax
-        /// throws in the int overload and gives infinity or NaN here.
+        /// gives infinity or NaN.
         /// </summary>
         public static float CustomNormalize(float initialMax, float min, float max)
         {
@@ -99,6 +99,9 @@ namespace PolyEngine
             [DllImport("User32.dll", CharSet = CharSet.Auto)]
             public static extern IntPtr GetWindowDC(IntPtr hWnd);
 
+            [DllImport("User32.dll")]
+            public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
+
             public static Color Get()
             {
                 // A null window handle gives a device context for the whole screen, so coordinates
@@ -112,6 +115,7 @@ namespace PolyEngine
                 // red lands in B and blue in R. A pure red pixel reads back with B 255 and R 0,
                 // and the swap below restores R 255.
                 uint pixel = GetPixel(hdc, p.X, p.Y);
+                ReleaseDC(IntPtr.Zero, hdc);
                 Color color = Color.FromArgb((int)pixel);
                 return Color.FromArgb(color.B, color.G, color.R);
             }
@@ -121,6 +125,7 @@ namespace PolyEngine
                 IntPtr hdc = GetWindowDC(IntPtr.Zero);
 
                 uint pixel = GetPixel(hdc, entrypoint.X, entrypoint.Y);
+                ReleaseDC(IntPtr.Zero, hdc);
                 Color color = Color.FromArgb((int)pixel);
 
                 // Compares with red and blue crossed instead of swapping the read colour; alpha is

@@ -99,6 +99,13 @@ namespace PolyEngine.Tests
             Assert.Equal(new[] { "2,3", "4,5" }, Blocks(audio).Select(b => b.column + "," + b.row));
             Press(audio, 2, 3, MouseButtons.Right);
             Assert.Equal(new[] { "4,5" }, Blocks(audio).Select(b => b.column + "," + b.row));
+            // Row 5 of 12 is painted with red 255 - 255 * 5 / 12.
+            Panel editor = Ui.Field<Panel>(audio, "audioEditor");
+            using (Bitmap shot = new Bitmap(editor.Width, editor.Height))
+            {
+                editor.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                Assert.Equal(Color.FromArgb(149, 0, 0).ToArgb(), shot.GetPixel(editor.Width / 2 - 300 + 4 * 50 + 25, editor.Height / 2 - 300 + 5 * 50 + 25).ToArgb());
+            }
 
             Ui.Field<Button>(audio, "audioAddSheet").PerformClick();
             Assert.Equal(2, audio.audi_audioSheets.Count);
@@ -206,6 +213,14 @@ namespace PolyEngine.Tests
                 Ui.Field<Button>(audio, "audioStop").PerformClick();
             });
             Assert.Equal(new[] { "bfreq0.wav", "bfreq11.wav", "bfreq6.wav" }, played.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Take(3).Select(Path.GetFileName));
+            // Stopped on the second sheet, all sheets play again from the first.
+            played = Played(() =>
+            {
+                Ui.Field<Button>(audio, "audioPlayAllSheets").PerformClick();
+                EngineTests.Wait(1500);
+                Ui.Field<Button>(audio, "audioStop").PerformClick();
+            });
+            Assert.Equal(new[] { "bfreq0.wav", "bfreq11.wav" }, played.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Select(Path.GetFileName));
 
             // Audio Speed 100 doubles the playhead's step.
             Ui.Answer("text:100");
