@@ -106,11 +106,12 @@ namespace PolyEngine
 
         public void SOURCE_Compile(string[] xxContentToCompile)
         {
-            // A compile resets variables, lines and the image cache, so nothing carries over from
-            // the previous run.
+            // A compile resets variables, lines, pending calls and the image cache, so nothing
+            // carries over from the previous run.
             xxINTERNALxSourceState = _xxINTERNALxSourceState.Compiling;
             xxINTERNALxVariables.Clear();
             xxINTERNALxLines.Clear();
+            xxINTERNALxRegisteredFunctsStoredIndexes.Clear();
             xxINTERNALxstoredImages.Clear();
             xxINTERNALxGeneralIndex = 0;
             
@@ -141,8 +142,8 @@ namespace PolyEngine
                 return;
             
             var funcindex = xxINTERNAL_GETTER_FindFunctIndexAsGeneral(FromFunction); //this will also set the property GeneralIndex
-            // Line 0 cannot be a function start, so 0 means "not found".
-            if (funcindex == 0)
+            // -1 means "not found"; a function may start on line 0.
+            if (funcindex < 0)
                 SOURCE_Debug("Function '" + FromFunction + "' was not found");
             else
             {
@@ -206,7 +207,7 @@ namespace PolyEngine
                 }
                 
                 //processing function jump
-                if(xxINTERNAL_GETTER_FindFunctIndexAsDefault_ReadFromBrackets(line, xxINTERNALxLines.ToArray()) != 0)
+                if(xxINTERNAL_GETTER_FindFunctIndexAsDefault_ReadFromBrackets(line, xxINTERNALxLines.ToArray()) >= 0)
                 {
                     //jump
                     if(line.StartsWith("#"))
@@ -906,10 +907,10 @@ namespace PolyEngine
                 varname = line[1];
                 xxINTERNAL_GETTER_AdditionalPseudoArrayConvertor(varname, ref varname);
                 // The value is the remainder after "type name ". Example: "string s hi there"
-                // gives "hi there". The name length used here is the length after "^" conversion,
-                // so it must match the text actually written.
-                varvalue = Line.Substring(VariableDataType.Length + 1 + varname.Length + 1,
-                    Line.Length - VariableDataType.Length - 1 - varname.Length - 1);
+                // gives "hi there". The name length is that of the text written, before "^"
+                // conversion.
+                varvalue = Line.Substring(VariableDataType.Length + 1 + line[1].Length + 1,
+                    Line.Length - VariableDataType.Length - 1 - line[1].Length - 1);
 
                 //handle variable
                 foreach (var variable in xxINTERNALxVariables)
@@ -1027,7 +1028,7 @@ namespace PolyEngine
                 return int.TryParse(entry, NumberStyles.Integer, CultureInfo.InvariantCulture, out _);
             if (type == "float")
             {
-                type = type.Replace(",", ".");
+                entry = entry.Replace(",", ".");
                 return float.TryParse(entry, NumberStyles.Float, CultureInfo.InvariantCulture, out _);
             }
 
@@ -1239,7 +1240,7 @@ namespace PolyEngine
                     return xxINTERNALxGeneralIndex;
                 }
             }
-            return 0;
+            return -1;
         }
 
 
@@ -1267,7 +1268,7 @@ namespace PolyEngine
                     return xxINTERNALxGeneralIndex;
                 }
             }
-            return 0;
+            return -1;
         }
 
         private int xxINTERNAL_GETTER_FindFunctIndexAsDefault_ReadFromBrackets(string functionLine, string[] inText)
@@ -1292,7 +1293,7 @@ namespace PolyEngine
                     return fndindex;
                 }
             }
-            return 0;
+            return -1;
         }
 
         public int xxGLOBAL_GETTER_FindFunctIndexAsDefault(string functionName, string[] inText)//using this method enables the InitCommand for ConditionJump method.
@@ -1467,6 +1468,8 @@ namespace PolyEngine
                                 leftObject2 *= righttObject1;
                             else if (operatorVariable == "sub")
                                 leftObject2 -= righttObject1;
+                            else if (operatorVariable == "divid" && righttObject1 == 0)
+                                SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid operation [division by zero]");
                             else if (operatorVariable == "divid")
                                 leftObject2 /= righttObject1;
                             else
@@ -1689,6 +1692,7 @@ namespace PolyEngine
                         if (xxINTERNALxLines[j].StartsWith("if "))
                         {
                             SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Conditions are not yet allowed in the 'for cycle'!");
+                            xxINTERNALxCycleRunning = false;
                             return;
                         }
                         SOURCE_CompilerProcessing(xxINTERNALxLines[j]);
@@ -2388,10 +2392,10 @@ namespace PolyEngine
                 try
                 {
                     // The target is handed to the shell, so documents and links open with their
-                    // associated program. Only IOException is handled.
+                    // associated program. A missing target throws Win32Exception.
                     System.Diagnostics.Process.Start(DirectoryPath);
                 }
-                catch (IOException IOEx)
+                catch (Exception IOEx) when (IOEx is IOException || IOEx is System.ComponentModel.Win32Exception)
                 {
                     SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid FileStream-Run syntax [Exception: " + IOEx.Message + "]");
                     return;
@@ -2438,10 +2442,10 @@ namespace PolyEngine
                 {
                     Image converted = null;
                     var fullPath = DirectoryPath + (!DirectoryPath.EndsWith("/") ? "/" : "") + FileName + "." + FileExt;
-                    // The image is loaded from the file and stays attached to the control. A
-                    // missing file clears the control's image.
+                    // A copy of the file's image stays attached to the control, so the file is not
+                    // kept locked. A missing file clears the control's image.
                     if (File.Exists(fullPath))
-                        converted = Image.FromFile(fullPath);
+                        using (Image onDisk = Image.FromFile(fullPath)) converted = new Bitmap(onDisk);
 
                     foreach (var variable in xxINTERNALxVariables)
                     {
@@ -2611,11 +2615,11 @@ namespace PolyEngine
                 if (remob == null)
                     return;
 
-                // The background image is disposed first. Images loaded through the cache are
-                // shared by tag, so other controls using the same image lose it too.
+                // The background image is disposed first, unless it came from the cache, which
+                // shares it by tag with other controls and later switches.
                 if (remob.BackgroundImage != null)
                 {
-                    remob.BackgroundImage.Dispose();
+                    if (!xxINTERNALxstoredImages.Contains(remob.BackgroundImage)) remob.BackgroundImage.Dispose();
                     remob.BackgroundImage = null;
                 }
 
@@ -2717,7 +2721,8 @@ namespace PolyEngine
 
                 var xxContent = entryLine.Substring(e.ToString().Length, entryLine.Length - e.ToString().Length);
                 var xxSplitedContent = xxContent.Split(',');
-                if (xxSplitedContent.Length < 1)
+                // A colour name makes two parts and R, G, B four.
+                if (xxSplitedContent.Length < 2 || xxSplitedContent.Length == 3)
                 {
                     SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid SetColor syntax [" + xxSplitedContent.Length +
                         "]");
@@ -2768,7 +2773,7 @@ namespace PolyEngine
                 var xxContent = entryLine.Substring(e.ToString().Length, entryLine.Length - e.ToString().Length);
                 xxContent = xxContent.Replace(" ", "");
                 var xxSplitedContent = xxContent.Split(',');
-                if (xxSplitedContent.Length < 1)
+                if (xxSplitedContent.Length < 2)
                 {
                     SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid SetActive syntax [" + xxSplitedContent.Length +
                         " of 2]");

@@ -138,11 +138,13 @@ namespace PolyEngine.Tests
             Assert.Equal(new Size(400, 300), game.Size);
             Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)game.BackgroundImage).GetPixel(10, 10).ToArgb());
 
-            editor.ExScriptText.Lines = new[] { "object b box", "ClearDraw()", "RemoveObject b" };
+            // A removed object leaves its switched image to the next object that switches to it.
+            editor.ExScriptText.Lines = new[] { "object b box", "ClearDraw()", "SwitchImage b,face.png", "RemoveObject b", "CreateObject Panel,next,0,0,red,10,10", "object n next", "SwitchImage n,face.png" };
             editor.SS_Run();
             Assert.Equal(0, ((Bitmap)game.BackgroundImage).GetPixel(10, 10).ToArgb());
             Assert.Null(game.Controls["box"]);
             Assert.NotNull(game.Controls["field"]);
+            Assert.Equal(new Size(4, 4), game.Controls["next"].BackgroundImage.Size);
 
             editor.ExScriptText.Lines = new[] { "ClearEditor()" };
             editor.SS_Run();
@@ -263,6 +265,51 @@ namespace PolyEngine.Tests
             engine.EDITOR_Code_SETWINDOWSIZE(250, 120);
             Assert.Equal(new Size(250, 120), engine.ess_PolyEngineTestingBuild.Size);
             Assert.Equal(engine.ess_PolyEngineTestingBuild.ClientSize, engine.ess_PolyEngineTestingBuild.BackgroundImage.Size);
+        }
+
+        [Fact]
+        public void BadStatementsStopTheRunWithASyntaxError()
+        {
+            PolyScript_Window editor = OpenEditor();
+            string[] objects = { "CreateObject Panel,box,0,0,red,10,10", "object b box" };
+            foreach (var c in new[]
+            {
+                Tuple.Create("int x 4|@x>/0;", "division by zero"),
+                Tuple.Create("SetActive b", "Invalid SetActive syntax [1 of 2]"),
+                Tuple.Create("SetColor b,1,2", "Invalid SetColor syntax [3]"),
+                Tuple.Create("FileStream-Run " + PolyEngine_Streaming.IO_DefaultPath + "missing.txt", "Invalid FileStream-Run syntax"),
+            })
+            {
+                Ui.Shown.Clear();
+                Ui.Answer("No");
+                editor.ExScriptText.Lines = objects.Concat(c.Item1.Split('|')).ToArray();
+                editor.SS_Run();
+                Assert.Contains(c.Item2, Ui.Shown.Single());
+            }
+            Close(editor);
+        }
+
+        [Fact]
+        public void AFunctionOnTheFirstLineRunsOnEachTickAndWhenCalled()
+        {
+            PolyScript_Window editor = Run("-Update", "Console-Out tick;");
+            Ui.Call(Game(editor), "voidUpdate_Tick", null, EventArgs.Empty);
+            Assert.Equal("tick\ntick\n", editor.ExConsoleOutput.Text.Replace(Environment.NewLine, "\n"));
+
+            editor.ExConsoleOutput.Clear();
+            editor.ExScriptText.Lines = new[] { "-Foo", "Console-Out foo;", "", "-Update", "%Foo" };
+            editor.SS_Run();
+            Ui.Call(Game(editor), "voidUpdate_Tick", null, EventArgs.Empty);
+            Assert.Equal("foo\nfoo\n", editor.ExConsoleOutput.Text.Replace(Environment.NewLine, "\n"));
+            Close(editor);
+        }
+
+        [Fact]
+        public void AnIndexedNameTakesTheValueWrittenAfterIt()
+        {
+            PolyScript_Window editor = Run("int idx 3", "int arr^idx 7", "Console-Out @arr3;");
+            Assert.Equal("7" + Environment.NewLine, editor.ExConsoleOutput.Text);
+            Close(editor);
         }
 
         [Fact]
