@@ -53,7 +53,7 @@ namespace PolyEngine {
             sourceToVisual_RegisteredElements.Clear();
             PolyScript_Window win = (PolyScript_Window)Sender;
             //clear
-            for (int i = win.Controls.Count - 1; i > 0; i--)
+            for (int i = win.Controls.Count - 1; i >= 0; i--)
             {
                 var c = win.Controls[i];
                 if (c.Name != "START" && c.Name.ToLower() != "update")
@@ -72,6 +72,7 @@ namespace PolyEngine {
             // The condition stack must start empty, or a previous load's unclosed conditions would
             // route lines into stale blocks.
             ConvertToVisual_ConversionPARAMS.Clear();
+            ConvertToVisual_CurrentConversionIndex = 0;
 
             string[] M_SourceCode = SourceCode;
             // Must run before the general conversion. That pass expects every if/else body to have
@@ -96,7 +97,9 @@ namespace PolyEngine {
             M_SourceCode.AddRange(SourceCode);
 
             // Scans the input array, not the list being edited, so i and the block indexes below
-            // are positions in the input. Insertions and removals happen on M_SourceCode.
+            // are positions in the input. Insertions and removals happen on M_SourceCode, and
+            // shift is how far the blocks rewritten so far moved the later lines there.
+            int shift = 0;
             for (int i = 0; i < SourceCode.Length; i++)
             {
                 var stuff = SourceCode[i];
@@ -104,7 +107,7 @@ namespace PolyEngine {
                 {
                     // Body starts two lines after the "if", which assumes the "{" sits alone on
                     // the next line.
-                    int redirectionCallIndex = i + 2;
+                    int redirectionCallIndex = i + 2 + shift;
                     int ifContentLenght = 0;
                     List<string> ifContent = new List<string>();
 
@@ -134,7 +137,7 @@ namespace PolyEngine {
                                     // Skips the "else {" line itself. The else body begins on the
                                     // line after it.
                                     j++;
-                                    elseIndexStart = j + 1;
+                                    elseIndexStart = j + 1 + shift;
                                     continue;
                                 }
                                 // A "}" with no else after it ends the block. elsePassed stays
@@ -203,6 +206,9 @@ namespace PolyEngine {
                         // ifContentLenght lines removed and the one line inserted at 2 together
                         // fix the offset.
                         M_SourceCode.Insert(elseIndexStart - ifContentLenght + 1, "%ConditionFALSE_" + hexaID + "_");
+                        // Two placeholders in, both bodies out, and "else {" and "}" if they were
+                        // added.
+                        shift += 2 - ifContentLenght - elseContentLenght + (elsePassed ? 0 : 2);
 
                         // Header lines start with "-" so they are not taken for placeholders
                         // ("%"). Their names match the placeholder text with the leading sign

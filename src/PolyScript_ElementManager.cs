@@ -520,11 +520,11 @@ namespace PolyEngine
                             workingWindow, Control, "OBJCB", "255", Color.DarkBlue, VectorDirection.Right, oj13, new Vector2(-8, 0)
                         );
 
-                        // Copies the colour dialog's result into the button text colour and into
-                        // the R, G and B boxes as decimal text from 0 to 255.
+                        // Copies the chosen colour into the button text colour and into the R, G
+                        // and B boxes as decimal text from 0 to 255. A cancel changes nothing.
                         oj13.Click += new EventHandler((object a, EventArgs b) => {
                             ColorDialog cd = new ColorDialog();
-                            cd.ShowDialog();
+                            if (cd.ShowDialog() != DialogResult.OK) return;
 
                             oj13.ForeColor = cd.Color;
                             oj14.Text = cd.Color.R.ToString();
@@ -601,7 +601,7 @@ namespace PolyEngine
 
                         sc2.Click += new EventHandler((object a, EventArgs b) => {
                             ColorDialog cd = new ColorDialog();
-                            cd.ShowDialog();
+                            if (cd.ShowDialog() != DialogResult.OK) return;
 
                             sc2.ForeColor = cd.Color;
                             sc3.Text = cd.Color.R.ToString();
@@ -729,7 +729,7 @@ namespace PolyEngine
 
                         ws11.Click += new EventHandler((object a, EventArgs b) => {
                             ColorDialog cd = new ColorDialog();
-                            cd.ShowDialog();
+                            if (cd.ShowDialog() != DialogResult.OK) return;
 
                             ws11.ForeColor = cd.Color;
                             ws12.Text = cd.Color.R.ToString();

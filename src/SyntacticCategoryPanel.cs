@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -289,11 +290,13 @@ namespace PolyEngine
             } else
             {
                 // This clears the designer's placeholder button as well, so the panel shows only
-                // the buttons added below.
+                // the buttons added below. The old buttons are disposed, not only removed.
+                Control[] oldButtons = this.flowLayoutPanel1.Controls.Cast<Control>().ToArray();
                 this.flowLayoutPanel1.Controls.Clear();
+                foreach (Control oldButton in oldButtons) oldButton.Dispose();
 
-                // Only the first leftover C_MENTION box is removed.
-                if (this.Controls.Find("C_MENTION", false).Length != 0) this.Controls.Remove(this.Controls.Find("C_MENTION", false)[0]);
+                // Every leftover C_MENTION box is disposed, which also removes it.
+                while (this.Controls.Find("C_MENTION", false).Length != 0) this.Controls.Find("C_MENTION", false)[0].Dispose();
 
                 if (!doubleClicked)
                 {

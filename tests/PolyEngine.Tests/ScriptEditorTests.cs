@@ -289,6 +289,32 @@ namespace PolyEngine.Tests
         }
 
         [Fact]
+        public void EveryConditionIsMovedOutToItsOwnBodies()
+        {
+            PolyScript_Window editor = Blocked("if 1 = 1 then\n{\nConsole-Out a;\n}\nif 2 = 2 then\n{\nConsole-Out b;\n}\nConsole-Out c;\n");
+            string[] ids = Blocks(editor, "Condition").Select(c => c.Controls["ID"].Text).ToArray();
+            Assert.Equal(2, ids.Length);
+            Assert.Equal(("if 1 = 1 then\n{\n%ConditionTRUE_A_\n}\nelse {\n%ConditionFALSE_A_\n}\nif 2 = 2 then\n{\n%ConditionTRUE_B_\n}\nelse {\n%ConditionFALSE_B_\n}\nConsole-Out c;\n\n" +
+                "\n-ConditionTRUE_A_\nConsole-Out a;\n\n-ConditionFALSE_A_\n\n\n-ConditionTRUE_B_\nConsole-Out b;\n\n-ConditionFALSE_B_").Replace("_A_", "_" + ids[0] + "_").Replace("_B_", "_" + ids[1] + "_"), Text(editor));
+            editor.Hide();
+        }
+
+        [Fact]
+        public void ACancelledColourPickerKeepsTheChannels()
+        {
+            PolyScript_Window editor = Blocked("CreateObject Panel,box,0,0,#10-20-30-,40,40\nSetColor o,1,2,3\nDraw 1,2,3,#4-5-6-\n");
+            foreach (string type in new[] { "CreateObject", "SetColor", "Draw" })
+            {
+                Control block = Blocks(editor, type).Single();
+                string before = string.Join(",", block.Controls.OfType<TextBox>().Select(t => t.Text));
+                Ui.Answer("Cancel");
+                Click(block.Controls["OBJCOLOR"]);
+                Assert.Equal(before, string.Join(",", block.Controls.OfType<TextBox>().Select(t => t.Text)));
+            }
+            editor.Hide();
+        }
+
+        [Fact]
         public void MentionAndTheDoubleClickListsWriteIntoTheField()
         {
             PolyScript_Window editor = Blocked("int score 3\nConsole-Out total:;\nSleep 10\n");
@@ -304,7 +330,13 @@ namespace PolyEngine.Tests
             Assert.Contains("Console-Out total:;@score_Length;", Text(editor));
 
             Control sleep = Blocks(editor, "Sleep").Single().Controls["I"];
+            // Both lists opened leave two boxes, and the next panel removes both.
             Ui.Call(sleep, "OnDoubleClick", EventArgs.Empty);
+            foreach (Button b in editor.ExCategoryPanel.Controls[0].Controls.OfType<Button>().Where(b => b.Text.EndsWith("Stats")).ToArray())
+                b.PerformClick();
+            Assert.Equal(2, editor.ExCategoryPanel.Controls.Find("C_MENTION", false).Length);
+            Ui.Call(sleep, "OnDoubleClick", EventArgs.Empty);
+            Assert.Empty(editor.ExCategoryPanel.Controls.Find("C_MENTION", false));
             Assert.Equal(new[] { "Extended Stats", "Flexible Stats", "Close" }, editor.ExCategoryPanel.Controls[0].Controls.Cast<Control>().Select(b => b.Text));
             Choose(editor, "Extended Stats");
             ((ComboBox)editor.ExCategoryPanel.Controls["C_MENTION"]).SelectedIndex = 7;
