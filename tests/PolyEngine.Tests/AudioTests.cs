@@ -66,6 +66,20 @@ namespace PolyEngine.Tests
             return output.ToString();
         }
 
+        /// <summary>
+        /// Plays all sheets for the given time, stops, and gives the names of the files played.
+        /// </summary>
+        static IEnumerable<string> PlayAllSheets(PolyEngine_Audio audio, int ms)
+        {
+            string played = Played(() =>
+            {
+                Ui.Field<Button>(audio, "audioPlayAllSheets").PerformClick();
+                EngineTests.Wait(ms);
+                Ui.Field<Button>(audio, "audioStop").PerformClick();
+            });
+            return played.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Select(Path.GetFileName).ToArray();
+        }
+
         [Fact]
         public void TheToneScaleIsBuiltBeforeAnythingPlays()
         {
@@ -206,21 +220,9 @@ namespace PolyEngine.Tests
 
             Ui.Field<Button>(audio, "audioAddSheet").PerformClick();
             Press(audio, 1, 5, MouseButtons.Left);
-            played = Played(() =>
-            {
-                Ui.Field<Button>(audio, "audioPlayAllSheets").PerformClick();
-                EngineTests.Wait(3500);
-                Ui.Field<Button>(audio, "audioStop").PerformClick();
-            });
-            Assert.Equal(new[] { "bfreq0.wav", "bfreq11.wav", "bfreq6.wav" }, played.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Take(3).Select(Path.GetFileName));
+            Assert.Equal(new[] { "bfreq0.wav", "bfreq11.wav", "bfreq6.wav" }, PlayAllSheets(audio, 3500).Take(3));
             // Stopped on the second sheet, all sheets play again from the first.
-            played = Played(() =>
-            {
-                Ui.Field<Button>(audio, "audioPlayAllSheets").PerformClick();
-                EngineTests.Wait(1500);
-                Ui.Field<Button>(audio, "audioStop").PerformClick();
-            });
-            Assert.Equal(new[] { "bfreq0.wav", "bfreq11.wav" }, played.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Select(Path.GetFileName));
+            Assert.Equal(new[] { "bfreq0.wav", "bfreq11.wav" }, PlayAllSheets(audio, 1500));
 
             // Audio Speed 100 doubles the playhead's step.
             Ui.Answer("text:100");
