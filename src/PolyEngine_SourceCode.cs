@@ -1868,39 +1868,35 @@ namespace PolyEngine
             var lastOperator = "";
             var Var1 = "";
             var Var2 = "";
-            var lastVariable = "";
-            var imfosplit = Line.Split(' ');
-            if (imfosplit.Length < 3)
+            var lastConnector = "";
+            var tokens = Line.Split(' ');
+            if (tokens.Length < 3)
             {
-                SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid condition syntax [params: " + imfosplit.Length + " of 4]");
+                SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid condition syntax [params: " + tokens.Length + " of 4]");
                 return false;
             }
 
             //loop parse v1 operator v2 operator2 v1 operator2 v2            
-            var ceea = 0;
-            var eees = 0;
-            var hackprevOperator = false;
-            foreach (var simpletxt in imfosplit)
+            var partIndex = 0;
+            var previousResult = false;
+            foreach (var token in tokens)
             {
-                if (ceea == 0)
+                if (partIndex == 0)
                 {
                     //with brackets only
-                    var xxX1 = simpletxt;
-                    Var1 = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(xxX1); //state last var
+                    Var1 = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(token); //state last var
                 }
-                else if (ceea == 1)
+                else if (partIndex == 1)
                 {
-                    var xxX2 = simpletxt;
-                    lastOperator = xxX2;
+                    lastOperator = token;
                 }
-                else if (ceea == 2)
+                else if (partIndex == 2)
                 {
                     //with brackets only
-                    var xxX3 = simpletxt;
-                    Var2 = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(xxX3); //state last var
+                    Var2 = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(token); //state last var
                 }
 
-                if (ceea > 2)
+                if (partIndex > 2)
                 {
                     if (Var1 == "True" || Var1 == "False")
                     {
@@ -1924,18 +1920,17 @@ namespace PolyEngine
                     // evaluates 20 > myInt and remembers "|"; the "then" token evaluates 10 = ten
                     // and ORs it with the first result.
                     ConditionReturn = Conditions_ConditionInternalImpact(Var1, Var2, lastOperator);
-                    if (lastVariable == "&")
-                        ConditionReturn = hackprevOperator & ConditionReturn;
-                    else if (lastVariable == "|")
-                        ConditionReturn = hackprevOperator | ConditionReturn;
+                    if (lastConnector == "&")
+                        ConditionReturn = previousResult & ConditionReturn;
+                    else if (lastConnector == "|")
+                        ConditionReturn = previousResult | ConditionReturn;
 
-                    lastVariable = simpletxt;
-                    hackprevOperator = ConditionReturn;
-                    ceea = 0;
-                    eees++;
+                    lastConnector = token;
+                    previousResult = ConditionReturn;
+                    partIndex = 0;
                 }
                 else
-                    ceea++;
+                    partIndex++;
             }
 
             // The "then" check runs after evaluation, so side effects of evaluating the operands
