@@ -28,7 +28,7 @@ namespace PolyEngine
         private readonly List<int> xxINTERNALxRegisteredFunctsStoredIndexes = new List<int>();
         private int xxINTERNALxGeneralIndex = 0;
         private bool xxINTERNALxCycleRunning = false;
-        private xxINTENAL_ConditionLogic_ xxINTERNAL_ConditionLogic = new xxINTENAL_ConditionLogic_();
+        private xxINTERNAL_ConditionLogic_ xxINTERNAL_ConditionLogic = new xxINTERNAL_ConditionLogic_();
         private List<Image> xxINTERNALxstoredImages = new List<Image>();
 
 
@@ -498,10 +498,7 @@ namespace PolyEngine
             // KeyEvent() returns the last key handed in by the scripting editor. When that is
             // empty it falls through and yields "NULL".
             if (FormalEntry == "KeyEvent()" && !string.IsNullOrEmpty(xxEXTERNALxSourceScriptingEditor.ss_ExternalKeyEventInput))
-            {
-                var returnkey = xxEXTERNALxSourceScriptingEditor.ss_ExternalKeyEventInput;
-                return returnkey;
-            }
+                return xxEXTERNALxSourceScriptingEditor.ss_ExternalKeyEventInput;
             
             if(FormalEntry == "MouseDown()" && xxEXTERNALxSourceEngineEditor != null && xxEXTERNALxSourceEngineEditor.ess_PolyEngineTestingBuild != null)
                 return xxEXTERNALxSourceEngineEditor.ess_PolyEngineTestingBuild.build_Event_MouseDown ? "1" : "0";
@@ -538,11 +535,11 @@ namespace PolyEngine
 
         private string SOURCE_SEM_ReturnFlexibleExtendedStatement(string Entry)
         {
-            var xxStorCalc = Entry;
-            if (xxStorCalc.Contains("("))
-                xxStorCalc = Entry.Substring(0, Entry.IndexOf('('));
+            var functionName = Entry;
+            if (functionName.Contains("("))
+                functionName = Entry.Substring(0, Entry.IndexOf('('));
             
-            switch (xxStorCalc)
+            switch (functionName)
             {
                 case "$Random":
 
@@ -675,7 +672,7 @@ namespace PolyEngine
                             SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid use of Round - Nan");
                         // Math.Round defaults to round-half-to-even, so 2.5 gives 2 and 3.5 gives
                         // 4.
-                        return Math.Round((double) roundValue).ToString();
+                        return Math.Round(roundValue).ToString();
                     }
                     SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid use of Round - NULL");
                     break;
@@ -687,34 +684,34 @@ namespace PolyEngine
                     return Math.Round(PI, 6).ToString().Replace(",", ".");
                 
                 case "$Overlap":
-                    var overlapplitclamp = Entry.Replace("$Overlap", "").Replace("(", "").Replace(")", "");
-                    var splitoverlapplitclamp = overlapplitclamp.Split(',');
-                    if (splitoverlapplitclamp.Length < 2)
+                    var overlapEntry = Entry.Replace("$Overlap", "").Replace("(", "").Replace(")", "");
+                    var splitoverlap = overlapEntry.Split(',');
+                    if (splitoverlap.Length < 2)
                     {
-                        SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid use of Overlap [" + splitoverlapplitclamp.Length + " of 2 or 3]");
+                        SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid use of Overlap [" + splitoverlap.Length + " of 2 or 3]");
                         return "False";
                     }   
                     
                     // The first argument must name an object variable. A second argument that
                     // names a non-object variable is replaced by its value and passed on as text.
-                    var ov_control1 = (Control) xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(splitoverlapplitclamp[0]);
+                    var ov_control1 = (Control) xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(splitoverlap[0]);
                     Control ov_control2 = null;
                     
                     //check if var exists
-                    if (xxINTERNAL_CHECKER_CheckIfVariableExist(splitoverlapplitclamp[1]))
+                    if (xxINTERNAL_CHECKER_CheckIfVariableExist(splitoverlap[1]))
                     {
                         //if string
-                        if (xxINTERNAL_GETTER_GetVarType(splitoverlapplitclamp[1]) != _VARIABLES._VariablesType.Object)
-                            splitoverlapplitclamp[1] = xxINTERNAL_GETTER_GetVarValue(splitoverlapplitclamp[1]);
+                        if (xxINTERNAL_GETTER_GetVarType(splitoverlap[1]) != _VARIABLES._VariablesType.Object)
+                            splitoverlap[1] = xxINTERNAL_GETTER_GetVarValue(splitoverlap[1]);
                         else
-                           ov_control2 = (Control) xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(splitoverlapplitclamp[1]);
+                           ov_control2 = (Control) xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(splitoverlap[1]);
                     }
 
-                    var overlapResult = PolyScript_Utilities.ObjectAttributes.ObjectOverlap(xxEXTERNALxSourceEngineEditor.ess_PolyEngineTestingBuild, ov_control1, ov_control2, splitoverlapplitclamp[1], out var outcontrol).ToString() == "True" ? "1" : "0";
+                    var overlapResult = PolyScript_Utilities.ObjectAttributes.ObjectOverlap(xxEXTERNALxSourceEngineEditor.ess_PolyEngineTestingBuild, ov_control1, ov_control2, splitoverlap[1], out var outcontrol).ToString() == "True" ? "1" : "0";
                     
                     var saverValue = "NULL";
-                    if (splitoverlapplitclamp.Length > 2)
-                        saverValue = splitoverlapplitclamp[2];
+                    if (splitoverlap.Length > 2)
+                        saverValue = splitoverlap[2];
                     
                     // With a third argument and a hit, the overlapped control is stored in that
                     // variable, replacing any existing variable of the same name, whatever its
@@ -743,38 +740,38 @@ namespace PolyEngine
                     return overlapResult;
                 
                 case "$TouchPixel":
-                    var overlapplitclamp2 = Entry.Replace("$TouchPixel", "").Replace("(", "").Replace(")", "");
-                    var splitoverlapplitclamp2 = overlapplitclamp2.Split(',');
-                    if (splitoverlapplitclamp2.Length < 3)
+                    var touchPixelEntry = Entry.Replace("$TouchPixel", "").Replace("(", "").Replace(")", "");
+                    var splittouchpixel = touchPixelEntry.Split(',');
+                    if (splittouchpixel.Length < 3)
                     {
-                        SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid TouchPixel syntax [values length " + splitoverlapplitclamp2.Length + ", required length 3 or 5]");
+                        SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid TouchPixel syntax [values length " + splittouchpixel.Length + ", required length 3 or 5]");
                         return "0";
                     }
                     
-                    splitoverlapplitclamp2[0] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(splitoverlapplitclamp2[0]);
-                    splitoverlapplitclamp2[1] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(splitoverlapplitclamp2[1]);
-                    if (xxINTERNAL_CHECKER_Decimal(splitoverlapplitclamp2[0], "int") == false ||
-                        xxINTERNAL_CHECKER_Decimal(splitoverlapplitclamp2[1], "int") == false)
+                    splittouchpixel[0] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(splittouchpixel[0]);
+                    splittouchpixel[1] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(splittouchpixel[1]);
+                    if (xxINTERNAL_CHECKER_Decimal(splittouchpixel[0], "int") == false ||
+                        xxINTERNAL_CHECKER_Decimal(splittouchpixel[1], "int") == false)
                     {
                         SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid TouchPixel input [One of the inputs is not a number]");
                         return "0";
                     }
 
-                    var TouchPixelColor = Color.FromName(splitoverlapplitclamp2[2]);
+                    var TouchPixelColor = Color.FromName(splittouchpixel[2]);
                     // A colour name not found among known colours falls back to gray. A 5-part
                     // form overrides it with RGB values clamped to 0..255.
                     if (!TouchPixelColor.IsKnownColor)
                         TouchPixelColor = Color.Gray;
 
-                    if (splitoverlapplitclamp2.Length == 5)
+                    if (splittouchpixel.Length == 5)
                     {
-                        splitoverlapplitclamp2[2] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(splitoverlapplitclamp2[2]);
-                        splitoverlapplitclamp2[3] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(splitoverlapplitclamp2[3]);
-                        splitoverlapplitclamp2[4] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(splitoverlapplitclamp2[4]);
+                        splittouchpixel[2] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(splittouchpixel[2]);
+                        splittouchpixel[3] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(splittouchpixel[3]);
+                        splittouchpixel[4] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(splittouchpixel[4]);
 
-                        int.TryParse(splitoverlapplitclamp2[2], out int vr);
-                        int.TryParse(splitoverlapplitclamp2[3], out int vg);
-                        int.TryParse(splitoverlapplitclamp2[4], out int vb);
+                        int.TryParse(splittouchpixel[2], out int vr);
+                        int.TryParse(splittouchpixel[3], out int vg);
+                        int.TryParse(splittouchpixel[4], out int vb);
 
                         vr = Math.Min(Math.Max(vr, 0), 255);
                         vg = Math.Min(Math.Max(vg, 0), 255);
@@ -785,8 +782,8 @@ namespace PolyEngine
                     
                     var TouchPixelX = 0;
                     var TouchPixelY = 0;
-                    xxINTERNAL_GETTER_ConvertStringToInt(splitoverlapplitclamp2[0], ref TouchPixelX);
-                    xxINTERNAL_GETTER_ConvertStringToInt(splitoverlapplitclamp2[1], ref TouchPixelY);
+                    xxINTERNAL_GETTER_ConvertStringToInt(splittouchpixel[0], ref TouchPixelX);
+                    xxINTERNAL_GETTER_ConvertStringToInt(splittouchpixel[1], ref TouchPixelY);
 
                     var overlapResult2 = PolyScript_Utilities.CursorColor.CheckIfColorOverPixel(new PolyScript_Utilities.POINT(TouchPixelX, TouchPixelY), TouchPixelColor).ToString();
                     return overlapResult2 == "True" ? "1" : "0";
@@ -819,13 +816,11 @@ namespace PolyEngine
                 // "name-controlName" description.
                 if (variable.VariableType == _VARIABLES._VariablesType.Object)
                 {
-                    var nll = "NULL";
                     if (variable.OBJECT_Value != null)
                         helpstorevars += variable.NAME + "-" + ((Control) variable.OBJECT_Value).Name + " ";
                     else
-                        helpstorevars += variable.NAME + "-" + nll + " ";
-                    var returnobj = PolyScript_Utilities.ObjectAttributes.GetAttributeAssignation(nameVar + connector, xxEXTERNALxSourceEngineEditor.ess_PolyEngineTestingBuild, helpstorevars);
-                    return returnobj;
+                        helpstorevars += variable.NAME + "-NULL ";
+                    return PolyScript_Utilities.ObjectAttributes.GetAttributeAssignation(nameVar + connector, xxEXTERNALxSourceEngineEditor.ess_PolyEngineTestingBuild, helpstorevars);
                 }
 
                 switch (connector)
@@ -889,15 +884,15 @@ namespace PolyEngine
 
             //split
             var line = Line.Split(' ');
-            var SpaceExceptionPermetted = true;
+            var SpaceExceptionPermitted = true;
             // A string declaration may contain spaces in its value. Every other type needs exactly
             // three space-separated parts.
             if (line.Length >= 1 && line[0] == "string") //only time to use the method because, strings can contain spaces
-                SpaceExceptionPermetted = true;
+                SpaceExceptionPermitted = true;
             else if (line.Length != 3)
-                SpaceExceptionPermetted = false;
+                SpaceExceptionPermitted = false;
 
-            if (!SpaceExceptionPermetted)
+            if (!SpaceExceptionPermitted)
             {
                 SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid variables syntax [" + line.Length + " of 3]");
             }
@@ -1106,12 +1101,11 @@ namespace PolyEngine
         {
             if (!entry.Contains("^"))
                 return;
-            var grid = entry.Substring(0, entry.IndexOf('^'));
-            var repository = entry.Substring(entry.IndexOf('^') + 1, entry.Length - entry.IndexOf('^') - 1);
-            if (repository.Contains("_"))
-                repository = repository.Substring(0, repository.IndexOf("_"));
-            var returnval = xxINTERNAL_GETTER_GetVarValue(repository);
-            result = grid + returnval;
+            var arrayName = entry.Substring(0, entry.IndexOf('^'));
+            var indexName = entry.Substring(entry.IndexOf('^') + 1, entry.Length - entry.IndexOf('^') - 1);
+            if (indexName.Contains("_"))
+                indexName = indexName.Substring(0, indexName.IndexOf("_"));
+            result = arrayName + xxINTERNAL_GETTER_GetVarValue(indexName);
         }
 
         private string xxINTERNAL_GETTER_GetVarValue(string varName)
@@ -1122,11 +1116,11 @@ namespace PolyEngine
                 varName = varName.Remove(0, 1);
 
             varName = varName.Trim();
-            var GetVarValue = "";
+            var value = "";
 
             // With no variables at all, every lookup yields the empty string.
             if (xxINTERNALxVariables.Count == 0)
-                return GetVarValue;
+                return value;
 
 
             xxINTERNAL_GETTER_AdditionalPseudoArrayConvertor(varName, ref varName);
@@ -1140,17 +1134,17 @@ namespace PolyEngine
                 // Objects and strings both return STRING_Value, so an object variable reads as
                 // null here.
                 if (variable.VariableType == _VARIABLES._VariablesType.Integer)
-                    GetVarValue = variable.INT_Value.ToString();
+                    value = variable.INT_Value.ToString();
                 else if (variable.VariableType == _VARIABLES._VariablesType.Float)
-                    GetVarValue = variable.FLOAT_Value.ToString();
+                    value = variable.FLOAT_Value.ToString();
                 else if (variable.VariableType == _VARIABLES._VariablesType.Bool)
-                    GetVarValue = variable.BOOL_Value.ToString();
+                    value = variable.BOOL_Value.ToString();
                 else
-                    GetVarValue = variable.STRING_Value;
+                    value = variable.STRING_Value;
                 break;
             }
 
-            return GetVarValue;
+            return value;
         }
 
         private _VARIABLES._VariablesType xxINTERNAL_GETTER_GetVarType(string varName)
@@ -1191,30 +1185,30 @@ namespace PolyEngine
                 return null;
             }
 
-            var GetVarVObjSource = varNameID.Replace("@", "");
+            var objectName = varNameID.Replace("@", "");
 
             // Objects are looked up by control Name among the test build's direct children only.
             foreach (Control ctrl in xxEXTERNALxSourceEngineEditor.ess_PolyEngineTestingBuild.Controls)
             {
-                if (ctrl.Name == GetVarVObjSource)
+                if (ctrl.Name == objectName)
                     return ctrl;
             }
 
             if(allowSyntaxError)
-                SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Object '" + GetVarVObjSource + "' could not be found 0x1");
+                SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Object '" + objectName + "' could not be found 0x1");
             return null;
         }
         private object xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(string varNameID)
         {
-            var GetVarVObjSource = varNameID.Replace("@", "");
-            xxINTERNAL_GETTER_AdditionalPseudoArrayConvertor(varNameID, ref GetVarVObjSource);
+            var objectName = varNameID.Replace("@", "");
+            xxINTERNAL_GETTER_AdditionalPseudoArrayConvertor(varNameID, ref objectName);
             foreach (var variable in xxINTERNALxVariables)
             {
-                if (variable.NAME == GetVarVObjSource)
+                if (variable.NAME == objectName)
                     return variable.OBJECT_Value;
             }
 
-            SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Object '" + GetVarVObjSource + "' could not be found 0x2");
+            SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Object '" + objectName + "' could not be found 0x2");
             return null;
         }
 
@@ -1381,7 +1375,7 @@ namespace PolyEngine
             var opEntry = Line.Substring(0, Line.IndexOf(">")).Replace("@", "");
             xxINTERNAL_GETTER_AdditionalPseudoArrayConvertor(opEntry, ref opEntry);
             var opEntryValue = xxINTERNAL_GETTER_GetVarValue(opEntry);
-            var variable = xxINTERNAL_GETTER_GetVarType(opEntry);
+            var variableType = xxINTERNAL_GETTER_GetVarType(opEntry);
 
             var actuallyStore = opEntryValue;
             var origVarWorkaround = false;
@@ -1449,62 +1443,62 @@ namespace PolyEngine
                             rightVariable = "-" + rightVariable;
 
                         //if int,float operations.
-                        if (variable == _VARIABLES._VariablesType.Integer)
+                        if (variableType == _VARIABLES._VariablesType.Integer)
                         {
                             // Both operands start at 1. A side that fails to convert keeps the 1,
                             // so an unparsable right operand with "*" leaves the value unchanged.
-                            var righttObject1 = 1;
-                            var leftObject2 = 1;
+                            var rightOperand = 1;
+                            var leftOperand = 1;
 
-                            xxINTERNAL_GETTER_ConvertStringToInt(rightVariable, ref righttObject1);
-                            xxINTERNAL_GETTER_ConvertStringToInt(actuallyStore, ref leftObject2);
+                            xxINTERNAL_GETTER_ConvertStringToInt(rightVariable, ref rightOperand);
+                            xxINTERNAL_GETTER_ConvertStringToInt(actuallyStore, ref leftOperand);
 
-                            if (leftObject2 > int.MaxValue)
-                                leftObject2 = 0;
+                            if (leftOperand > int.MaxValue)
+                                leftOperand = 0;
 
                             if (operatorVariable == "add")
-                                leftObject2 += righttObject1;
+                                leftOperand += rightOperand;
                             else if (operatorVariable == "multi")
-                                leftObject2 *= righttObject1;
+                                leftOperand *= rightOperand;
                             else if (operatorVariable == "sub")
-                                leftObject2 -= righttObject1;
-                            else if (operatorVariable == "divid" && righttObject1 == 0)
+                                leftOperand -= rightOperand;
+                            else if (operatorVariable == "divid" && rightOperand == 0)
                                 SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid operation [division by zero]");
                             else if (operatorVariable == "divid")
-                                leftObject2 /= righttObject1;
+                                leftOperand /= rightOperand;
                             else
-                                leftObject2 = righttObject1;
+                                leftOperand = rightOperand;
 
-                            actuallyStore = leftObject2.ToString();
+                            actuallyStore = leftOperand.ToString();
                         }
 
                         //if float operations.
-                        else if (variable == _VARIABLES._VariablesType.Float)
+                        else if (variableType == _VARIABLES._VariablesType.Float)
                         {
-                            var righttObject1 = 1.0f;
-                            var leftObject2 = 1.0f;
+                            var rightOperand = 1.0f;
+                            var leftOperand = 1.0f;
 
-                            xxINTERNAL_GETTER_ConvertStringToFloat(rightVariable, ref righttObject1);
-                            xxINTERNAL_GETTER_ConvertStringToFloat(actuallyStore, ref leftObject2);
+                            xxINTERNAL_GETTER_ConvertStringToFloat(rightVariable, ref rightOperand);
+                            xxINTERNAL_GETTER_ConvertStringToFloat(actuallyStore, ref leftOperand);
 
-                            if (leftObject2 > float.MaxValue)
-                                leftObject2 = 0;
+                            if (leftOperand > float.MaxValue)
+                                leftOperand = 0;
 
                             if (operatorVariable == "add")
-                                leftObject2 += righttObject1;
+                                leftOperand += rightOperand;
                             else if (operatorVariable == "multi")
-                                leftObject2 *= righttObject1;
+                                leftOperand *= rightOperand;
                             else if (operatorVariable == "sub")
-                                leftObject2 -= righttObject1;
+                                leftOperand -= rightOperand;
                             else if (operatorVariable == "divid")
-                                leftObject2 /= righttObject1;
+                                leftOperand /= rightOperand;
                             else
-                                leftObject2 = righttObject1;
+                                leftOperand = rightOperand;
 
-                            actuallyStore = leftObject2.ToString();
+                            actuallyStore = leftOperand.ToString();
                         }
                         //if boolean
-                        else if (variable == _VARIABLES._VariablesType.Bool)
+                        else if (variableType == _VARIABLES._VariablesType.Bool)
                         {
                             // "@b>=!b;" is a toggle. It is carried through as a marker string, and
                             // the store step flips the current value.
@@ -1525,7 +1519,7 @@ namespace PolyEngine
                             break;
                         }
                         //if string operations.
-                        else if (variable == _VARIABLES._VariablesType.String)
+                        else if (variableType == _VARIABLES._VariablesType.String)
                         {
                             if (operatorVariable == "add")
                                 actuallyStore += rightVariable;
@@ -1548,27 +1542,27 @@ namespace PolyEngine
             }
 
             // Only after read the whole line
-            foreach (var quests in xxINTERNALxVariables)
+            foreach (var target in xxINTERNALxVariables)
             {
-                if (opEntry == quests.NAME)
+                if (opEntry == target.NAME)
                 {
-                    if (quests.VariableType == _VARIABLES._VariablesType.Integer)
+                    if (target.VariableType == _VARIABLES._VariablesType.Integer)
                     {
                         var converting = 0;
                         if (!xxINTERNAL_GETTER_ConvertStringToInt(actuallyStore, ref converting))
                             SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid variable assignment [int!]");
-                        quests.INT_Value = converting;
+                        target.INT_Value = converting;
                     }
 
-                    else if (quests.VariableType == _VARIABLES._VariablesType.Float)
+                    else if (target.VariableType == _VARIABLES._VariablesType.Float)
                     {
                         var converting = 0.0f;
                         if (!xxINTERNAL_GETTER_ConvertStringToFloat(actuallyStore, ref converting))
                             SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid variable assignment [float!]");
-                        quests.FLOAT_Value = converting;
+                        target.FLOAT_Value = converting;
                     }
 
-                    else if (quests.VariableType == _VARIABLES._VariablesType.Bool)
+                    else if (target.VariableType == _VARIABLES._VariablesType.Bool)
                     {
                         bool converting;
                         if (actuallyStore != "!" + opEntry)
@@ -1578,15 +1572,15 @@ namespace PolyEngine
                         }
                         else
                         {
-                            converting = quests.BOOL_Value = !quests.BOOL_Value;
+                            converting = target.BOOL_Value = !target.BOOL_Value;
                         }
 
-                        quests.BOOL_Value = converting;
+                        target.BOOL_Value = converting;
                     }
 
-                    else if (quests.VariableType == _VARIABLES._VariablesType.String)
+                    else if (target.VariableType == _VARIABLES._VariablesType.String)
                     {
-                        quests.STRING_Value = actuallyStore;
+                        target.STRING_Value = actuallyStore;
                     }
 
                     break;
@@ -1680,12 +1674,12 @@ namespace PolyEngine
                 xxINTERNALxCycleRunning = true;
                 // The body begins two lines below the for line, skipping the "{" line, and stops
                 // before the first "}".
-                var RepresentsWhiteFirstIndex = xxINTERNALxGeneralIndex + 2;
+                var bodyFirstIndex = xxINTERNALxGeneralIndex + 2;
                 // The body runs for li from startindex up to endindex-2. Example: "for>0>10" runs
                 // 9 times and "for>0>1" not at all.
                 for (var li = startindex; li < endindex - 1; li++)
                 {
-                    for (var j = RepresentsWhiteFirstIndex; j < matchingIndex; j++)
+                    for (var j = bodyFirstIndex; j < matchingIndex; j++)
                     {
                         // Conditions inside a cycle body are refused because their index jumps
                         // would move the outer cursor.
@@ -1703,7 +1697,7 @@ namespace PolyEngine
         }
 
         private bool xxINTERNAL_TerminateCondition = false;
-        private class xxINTENAL_ConditionLogic_
+        private class xxINTERNAL_ConditionLogic_
         {
             public List<string> Condit_TruePath = new List<string>();
             public List<string> Condit_FalsePath = new List<string>();
@@ -2089,9 +2083,9 @@ namespace PolyEngine
                 AcceptedOut = true;
                 //with readers
                 var xxContent = Line.Replace("-Out ", "");
-                var TotalXOut = xxGLOBAL_GETTER_ReadFromBrackets_ReadAndConvertWholeLine(xxContent);
-                if (TotalXOut != "NULL")
-                    xxEXTERNALxSourceScriptingEditor.ExConsoleOutput.AppendText(TotalXOut + Environment.NewLine);
+                var output = xxGLOBAL_GETTER_ReadFromBrackets_ReadAndConvertWholeLine(xxContent);
+                if (output != "NULL")
+                    xxEXTERNALxSourceScriptingEditor.ExConsoleOutput.AppendText(output + Environment.NewLine);
             }
             else if (Line.StartsWith("-Clear()"))
             {
@@ -2107,8 +2101,8 @@ namespace PolyEngine
         {
             var xxDestinyVar = "";
             var StorageString = "";
-            var GetA = "0";
-            var GetB = "0";
+            var StartText = "0";
+            var LengthText = "0";
 
             var xxContent = Line;
             var contentsplit = xxContent.Split(',');
@@ -2129,25 +2123,25 @@ namespace PolyEngine
                 // match as written.
                 xxDestinyVar = contentsplit[0].Replace(" ", "");
                 StorageString = xxINTERNAL_GETTER_GetVarValue(xxDestinyVar);
-                GetA = contentsplit[1];
-                GetB = contentsplit[2];
-                GetA = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(GetA);
-                GetB = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(GetB);
-                if (!xxINTERNAL_CHECKER_Decimal(GetA) ||
-                    !xxINTERNAL_CHECKER_Decimal(GetB))
-                    SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid Substring syntax [invalid Start(" + GetA + ") or Length(" + GetB + ") index of " + StorageString.Length + "]"); //"Invalid index"
+                StartText = contentsplit[1];
+                LengthText = contentsplit[2];
+                StartText = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(StartText);
+                LengthText = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(LengthText);
+                if (!xxINTERNAL_CHECKER_Decimal(StartText) ||
+                    !xxINTERNAL_CHECKER_Decimal(LengthText))
+                    SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid Substring syntax [invalid Start(" + StartText + ") or Length(" + LengthText + ") index of " + StorageString.Length + "]"); //"Invalid index"
                 else
                 {
-                    int.TryParse(GetA, out var substringA);
-                    int.TryParse(GetB, out var substringB);
+                    int.TryParse(StartText, out var start);
+                    int.TryParse(LengthText, out var length);
                     // Start must be within 0..length and start+length must not exceed the text,
                     // with length at least 1. Example: "hello", 1, 3 gives "ell". Only a string
                     // variable receives the result.
-                    if (!string.IsNullOrEmpty(StorageString) && substringA <= StorageString.Length &&
-                        substringA >= 0 && substringB + substringA <= StorageString.Length && substringB > 0)
-                        StorageString = StorageString.Substring(substringA, substringB);
+                    if (!string.IsNullOrEmpty(StorageString) && start <= StorageString.Length &&
+                        start >= 0 && length + start <= StorageString.Length && length > 0)
+                        StorageString = StorageString.Substring(start, length);
                     else
-                        SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid Substring syntax [invalid Start(" + GetA + ") or Length(" + GetB + ") index of " + StorageString.Length + "]"); //"Invalid index"
+                        SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid Substring syntax [invalid Start(" + StartText + ") or Length(" + LengthText + ") index of " + StorageString.Length + "]"); //"Invalid index"
                     foreach (var variable in xxINTERNALxVariables)
                     {
                         if (variable.NAME != xxDestinyVar || variable.VariableType != _VARIABLES._VariablesType.String)
@@ -2163,8 +2157,8 @@ namespace PolyEngine
         {
             var xxDestinyVar = "";
             var StorageString = "";
-            var replaceFromTo = "";
-            var replaceToTo = "";
+            var replaceFrom = "";
+            var replaceTo = "";
 
             var xxContent = Line;
             var contentsplit = xxContent.Split(',');
@@ -2183,13 +2177,13 @@ namespace PolyEngine
 
                 xxDestinyVar = contentsplit[0].Replace(" ", "");
                 StorageString = xxINTERNAL_GETTER_GetVarValue(xxDestinyVar);
-                replaceFromTo = contentsplit[1];
-                replaceToTo = contentsplit[2];
-                replaceFromTo = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(replaceFromTo);
-                replaceToTo = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(replaceToTo);
+                replaceFrom = contentsplit[1];
+                replaceTo = contentsplit[2];
+                replaceFrom = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(replaceFrom);
+                replaceTo = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(replaceTo);
                 // Plain ordinal replacement of every occurrence. An empty search text throws
                 // ArgumentException.
-                StorageString = StorageString.Replace(replaceFromTo, replaceToTo);
+                StorageString = StorageString.Replace(replaceFrom, replaceTo);
 
                 foreach (var variable in xxINTERNALxVariables)
                 {
@@ -2309,10 +2303,10 @@ namespace PolyEngine
                     return;
                 }
 
-                var varnamex = FileStreamAttributes[3].Replace("@", "");
+                var readVarName = FileStreamAttributes[3].Replace("@", "");
                 FileTextStream = "";
                 if (string.IsNullOrEmpty(DirectoryPath) || string.IsNullOrEmpty(FileName) ||
-                    string.IsNullOrEmpty(FileExt) || string.IsNullOrEmpty(varnamex))
+                    string.IsNullOrEmpty(FileExt) || string.IsNullOrEmpty(readVarName))
                 {
                     SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid FileStream-Read syntax - One of the attributes is empty");
                     return;
@@ -2327,7 +2321,7 @@ namespace PolyEngine
                         FileTextStream = File.ReadAllText(fullPath);
                     foreach (var variable in xxINTERNALxVariables)
                     {
-                        if (variable.NAME != varnamex || variable.VariableType != _VARIABLES._VariablesType.String)
+                        if (variable.NAME != readVarName || variable.VariableType != _VARIABLES._VariablesType.String)
                             continue;
                         variable.STRING_Value = FileTextStream;
                         break;
@@ -2398,7 +2392,7 @@ namespace PolyEngine
             }
             else if (Line.StartsWith("-ImgRead "))
             {
-                string ImgFileName;
+                string ImgVarName;
 
                 AcceptedFStream = true;
                 var xxContent = Line.Replace("-ImgRead ", "");
@@ -2418,15 +2412,15 @@ namespace PolyEngine
                     return;
                 }
 
-                ImgFileName = FileStreamAttributes[3].Replace("@", "");
-                if (xxINTERNAL_GETTER_GetVarType(ImgFileName) != _VARIABLES._VariablesType.Object)
+                ImgVarName = FileStreamAttributes[3].Replace("@", "");
+                if (xxINTERNAL_GETTER_GetVarType(ImgVarName) != _VARIABLES._VariablesType.Object)
                 {
                     SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid variable type [" + FileStreamAttributes[3] + "] Object required for Image Read");
                     return;
                 }
 
                 if (string.IsNullOrEmpty(DirectoryPath) || string.IsNullOrEmpty(FileName) ||
-                    string.IsNullOrEmpty(FileExt) || string.IsNullOrEmpty(ImgFileName))
+                    string.IsNullOrEmpty(FileExt) || string.IsNullOrEmpty(ImgVarName))
                 {
                     SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid FileStream-ImgRead syntax - One of the attributes is empty");
                     return;
@@ -2444,9 +2438,9 @@ namespace PolyEngine
 
                     foreach (var variable in xxINTERNALxVariables)
                     {
-                        if (variable.NAME != ImgFileName || variable.VariableType != _VARIABLES._VariablesType.Object)
+                        if (variable.NAME != ImgVarName || variable.VariableType != _VARIABLES._VariablesType.Object)
                             continue;
-                        ((Control) variable.OBJECT_Value).BackgroundImage = converted != null ? converted : null;
+                        ((Control) variable.OBJECT_Value).BackgroundImage = converted;
                         break;
                     }
                 }
@@ -2503,10 +2497,10 @@ namespace PolyEngine
 
                 // When the editor returns no object, a detached Panel is used, so the settings
                 // below still apply to something.
-                var template = xxEXTERNALxSourceEngineEditor.EDITOR_CreateObject(xxSplitedContent[0],
+                var newObject = xxEXTERNALxSourceEngineEditor.EDITOR_CreateObject(xxSplitedContent[0],
                     xxSplitedContent[1], false);
-                if (template == null)
-                    template = new Panel();
+                if (newObject == null)
+                    newObject = new Panel();
 
 
                 if (xxSplitedContent[2].Length > 3 && xxSplitedContent[2].Substring(0, 3) == "NEG")
@@ -2524,9 +2518,9 @@ namespace PolyEngine
                 if (xxSplitedContent.Length > 4)
                 {
                     //default color
-                    var cst1 = Color.FromName(xxSplitedContent[4]);
-                    if (!cst1.IsKnownColor)
-                        cst1 = Color.Gray;
+                    var objectColor = Color.FromName(xxSplitedContent[4]);
+                    if (!objectColor.IsKnownColor)
+                        objectColor = Color.Gray;
 
                     //rgb color
                     if (xxSplitedContent[4].StartsWith("#"))
@@ -2553,10 +2547,10 @@ namespace PolyEngine
                         r = Math.Min(Math.Max(r, 0), 255);
                         g = Math.Min(Math.Max(g, 0), 255);
                         b = Math.Min(Math.Max(b, 0), 255);
-                        cst1 = Color.FromArgb(r, g, b);
+                        objectColor = Color.FromArgb(r, g, b);
                     }
 
-                    template.BackColor = cst1;
+                    newObject.BackColor = objectColor;
                 }
 
                 // Size is applied only when both width and height are given.
@@ -2575,11 +2569,11 @@ namespace PolyEngine
                         return;
                     }
 
-                    template.Size = new Size(xxSizeX, xxSizeY);
+                    newObject.Size = new Size(xxSizeX, xxSizeY);
                 }
 
                 //draw
-                template.Location = new Point(xxposX, xxposY);
+                newObject.Location = new Point(xxposX, xxposY);
             }
 
 
@@ -2606,19 +2600,19 @@ namespace PolyEngine
                     return;
                 }
                 
-                var remob = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSimpleContent) as Control;
-                if (remob == null)
+                var removedObject = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSimpleContent) as Control;
+                if (removedObject == null)
                     return;
 
                 // The background image is disposed first, unless it came from the cache, which
                 // shares it by tag with other controls and later switches.
-                if (remob.BackgroundImage != null)
+                if (removedObject.BackgroundImage != null)
                 {
-                    if (!xxINTERNALxstoredImages.Contains(remob.BackgroundImage)) remob.BackgroundImage.Dispose();
-                    remob.BackgroundImage = null;
+                    if (!xxINTERNALxstoredImages.Contains(removedObject.BackgroundImage)) removedObject.BackgroundImage.Dispose();
+                    removedObject.BackgroundImage = null;
                 }
 
-                remob.Dispose();
+                removedObject.Dispose();
             }
 
             if (e == EngineComponents.SetLocation)
@@ -2641,18 +2635,18 @@ namespace PolyEngine
 
                 xxSplitedContent[1] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(xxSplitedContent[1]);
                 xxSplitedContent[2] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(xxSplitedContent[2]);
-                var CTS = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
-                if (CTS == null)
+                var control = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
+                if (control == null)
                     return;
 
-                var cstIOX = 0;
-                var cstIOY = 0;
+                var locX = 0;
+                var locY = 0;
                 if (xxSplitedContent[1].Length > 3 && xxSplitedContent[1].Substring(0, 3) == "NEG")
                     xxSplitedContent[1] = xxSplitedContent[1].Replace("NEG", "-");
                 if (xxSplitedContent[2].Length > 3 && xxSplitedContent[2].Substring(0, 3) == "NEG")
                     xxSplitedContent[2] = xxSplitedContent[2].Replace("NEG", "-");
-                if (!xxINTERNAL_GETTER_ConvertStringToInt(xxSplitedContent[1], ref cstIOX) ||
-                    !xxINTERNAL_GETTER_ConvertStringToInt(xxSplitedContent[2], ref cstIOY))
+                if (!xxINTERNAL_GETTER_ConvertStringToInt(xxSplitedContent[1], ref locX) ||
+                    !xxINTERNAL_GETTER_ConvertStringToInt(xxSplitedContent[2], ref locY))
                 {
                     SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid SetLocation entry [int!] params:" + xxSplitedContent[0] + " " + xxSplitedContent[1] + " " + xxSplitedContent[2]);
                     return;
@@ -2664,13 +2658,13 @@ namespace PolyEngine
                 {
                     if (xxSplitedContent[3] == "1")
                     {
-                        cstIOX -= CTS.Width / 2;
-                        cstIOY -= CTS.Height / 2;
+                        locX -= control.Width / 2;
+                        locY -= control.Height / 2;
                     }
                 }
 
 
-                CTS.Location = new Point(cstIOX, cstIOY);
+                control.Location = new Point(locX, locY);
             }
 
             if (e == EngineComponents.SetText)
@@ -2699,11 +2693,11 @@ namespace PolyEngine
                 }
 
                 xxSplitedContent[1] = xxGLOBAL_GETTER_ReadFromBrackets_ReadAndConvertWholeLine(xxSplitedContent[1]);
-                var CTS = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
-                if (CTS == null)
+                var control = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
+                if (control == null)
                     return;
 
-                CTS.Text = xxGLOBAL_GETTER_ReadFromBrackets_ReadAndConvertWholeLine(xxSplitedContent[1]);
+                control.Text = xxGLOBAL_GETTER_ReadFromBrackets_ReadAndConvertWholeLine(xxSplitedContent[1]);
             }
 
             if (e == EngineComponents.SetColor)
@@ -2732,13 +2726,13 @@ namespace PolyEngine
                 }
 
                 xxSplitedContent[1] = xxGLOBAL_GETTER_ReadFromBrackets_ReadAndConvertWholeLine(xxSplitedContent[1]);
-                var CTS = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
-                if (CTS == null)
+                var control = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
+                if (control == null)
                     return;
                 // Exactly two parts means a colour name. Otherwise three RGB parts follow, each
                 // clamped to 0..255.
                 if (xxSplitedContent.Length == 2)
-                    CTS.BackColor = Color.FromName(xxSplitedContent[1]);
+                    control.BackColor = Color.FromName(xxSplitedContent[1]);
                 else
                 {
                     xxSplitedContent[1] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(xxSplitedContent[1]);
@@ -2753,7 +2747,7 @@ namespace PolyEngine
                     r = Math.Min(Math.Max(r, 0), 255);
                     g = Math.Min(Math.Max(g, 0), 255);
                     b = Math.Min(Math.Max(b, 0), 255);
-                    CTS.BackColor = Color.FromArgb(r, g, b);
+                    control.BackColor = Color.FromArgb(r, g, b);
                 }
             }
 
@@ -2789,10 +2783,10 @@ namespace PolyEngine
                     converted = xxINTERNAL_GETTER_GetVarValue(converted);
 
                 bool.TryParse(converted, out var vbool);
-                var CTS = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
-                if (CTS == null)
+                var control = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
+                if (control == null)
                     return;
-                CTS.Visible = vbool;
+                control.Visible = vbool;
             }
 
             if (e == EngineComponents.SetSize)
@@ -2815,23 +2809,23 @@ namespace PolyEngine
 
                 xxSplitedContent[1] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(xxSplitedContent[1]);
                 xxSplitedContent[2] = xxINTERNAL_GETTER_ReadFromBrackets_CompileContent(xxSplitedContent[2]);
-                var CTS = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
-                if (CTS == null)
+                var control = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
+                if (control == null)
                     return;
-                var cstIOX = 0;
-                var cstIOY = 0;
+                var sizeX = 0;
+                var sizeY = 0;
                 if (xxSplitedContent[1].Length > 3 && xxSplitedContent[1].Substring(0, 3) == "NEG")
                     xxSplitedContent[1] = xxSplitedContent[1].Replace("NEG", "-");
                 if (xxSplitedContent[2].Length > 3 && xxSplitedContent[2].Substring(0, 3) == "NEG")
                     xxSplitedContent[2] = xxSplitedContent[2].Replace("NEG", "-");
-                if (!xxINTERNAL_GETTER_ConvertStringToInt(xxSplitedContent[1], ref cstIOX) ||
-                    !xxINTERNAL_GETTER_ConvertStringToInt(xxSplitedContent[2], ref cstIOY))
+                if (!xxINTERNAL_GETTER_ConvertStringToInt(xxSplitedContent[1], ref sizeX) ||
+                    !xxINTERNAL_GETTER_ConvertStringToInt(xxSplitedContent[2], ref sizeY))
                 {
                     SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid SetSize entry [int!] params:" + xxSplitedContent[0] + " " + xxSplitedContent[1] + " " + xxSplitedContent[2]);
                     return;
                 }
 
-                CTS.Size = new Size(cstIOX, cstIOY);
+                control.Size = new Size(sizeX, sizeY);
             }
 
             if (e == EngineComponents.SwitchImage)
@@ -2859,14 +2853,13 @@ namespace PolyEngine
                 }
 
                 xxSplitedContent[1] = xxGLOBAL_GETTER_ReadFromBrackets_ReadAndConvertWholeLine(xxSplitedContent[1]);
-                var CTS = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
-                if (CTS == null)
+                var control = xxINTERNAL_GETTER_GetVarValue_ObjOnlyFromVars(xxSplitedContent[0]) as Control;
+                if (control == null)
                     return;
 
-                //Source Utility
-                var swi = ENGINE_SourceUtility(xxSplitedContent[1]);
-                if (swi != null)
-                    CTS.BackgroundImage = swi;
+                var image = ENGINE_GetResourceImage(xxSplitedContent[1]);
+                if (image != null)
+                    control.BackgroundImage = image;
             }
 
             if (e == EngineComponents.PlaySound)
@@ -2891,14 +2884,14 @@ namespace PolyEngine
                 // Sounds come from the project's resources folder: under the default IO path in
                 // the editor, or under the startup path when standalone. Only channels 0, 1 and 2
                 // exist, and load or play failures are ignored.
-                var isg = PolyEngine_Streaming.IO_DefaultPath + xxEXTERNALxSourceEngineEditor.ess_ProjectName + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Resources + "/" + xxSplitedContent[0];
+                var soundPath = PolyEngine_Streaming.IO_DefaultPath + xxEXTERNALxSourceEngineEditor.ess_ProjectName + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Resources + "/" + xxSplitedContent[0];
                 if(PolyEngine_Window.ess_Standalone)
-                    isg = Application.StartupPath + "/" + xxEXTERNALxSourceEngineEditor.ess_ProjectName + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Resources + "/" + xxSplitedContent[0];
+                    soundPath = Application.StartupPath + "/" + xxEXTERNALxSourceEngineEditor.ess_ProjectName + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Resources + "/" + xxSplitedContent[0];
                 if (xxSplitedContent[1] == "0")
                 {
                     try
                     {
-                        xxEXTERNALxSourceEngineEditor.edit_SoundChannel0.Open(new Uri(isg));
+                        xxEXTERNALxSourceEngineEditor.edit_SoundChannel0.Open(new Uri(soundPath));
                         xxEXTERNALxSourceEngineEditor.edit_SoundChannel0.Play();
                     }
                     catch { }
@@ -2907,7 +2900,7 @@ namespace PolyEngine
                 {
                     try
                     {
-                        xxEXTERNALxSourceEngineEditor.edit_SoundChannel1.Open(new Uri(isg));
+                        xxEXTERNALxSourceEngineEditor.edit_SoundChannel1.Open(new Uri(soundPath));
                         xxEXTERNALxSourceEngineEditor.edit_SoundChannel1.Play();
                     }
                     catch { }
@@ -2916,7 +2909,7 @@ namespace PolyEngine
                 {
                     try
                     {
-                        xxEXTERNALxSourceEngineEditor.edit_SoundChannel2.Open(new Uri(isg));
+                        xxEXTERNALxSourceEngineEditor.edit_SoundChannel2.Open(new Uri(soundPath));
                         xxEXTERNALxSourceEngineEditor.edit_SoundChannel2.Play();
                     }
                     catch { }
@@ -2955,16 +2948,16 @@ namespace PolyEngine
                     xxSplitedContent[1] = xxINTERNAL_GETTER_GetVarValue(xxSplitedContent[1]);
                 }
 
-                var averageSX = 0;
-                var averageSY = 0;
-                if (!int.TryParse(xxSplitedContent[0], out averageSX) ||
-                    !int.TryParse(xxSplitedContent[1], out averageSY))
+                var windowWidth = 0;
+                var windowHeight = 0;
+                if (!int.TryParse(xxSplitedContent[0], out windowWidth) ||
+                    !int.TryParse(xxSplitedContent[1], out windowHeight))
                 {
                     SOURCE_SyntaxError(xxINTERNALxGeneralIndex, "Invalid Set-Window-Size entry [int!] params:" + xxSplitedContent[0] + " " + xxSplitedContent[1]);
                     return;
                 }
 
-                xxEXTERNALxSourceEngineEditor.EDITOR_Code_SETWINDOWSIZE(averageSX, averageSY);
+                xxEXTERNALxSourceEngineEditor.EDITOR_Code_SETWINDOWSIZE(windowWidth, windowHeight);
             }
 
             if (e == EngineComponents.ClearEditor)
@@ -3126,7 +3119,7 @@ namespace PolyEngine
         /// Images are cached by file name in their Tag for the life of one compile, so repeated
         /// switches reuse one Image instance.
         /// </summary>
-        private Image ENGINE_SourceUtility(string imgNameWExt)
+        private Image ENGINE_GetResourceImage(string imgNameWExt)
         {
             foreach (var img in xxINTERNALxstoredImages)
             {
@@ -3134,13 +3127,13 @@ namespace PolyEngine
                     return img;
             }
             
-            var res = PolyEngine_Streaming.Streaming_GetResourceImageByImgName(xxEXTERNALxSourceEngineEditor.ess_ProjectName, imgNameWExt);
-            if (File.Exists(res))
+            var path = PolyEngine_Streaming.Streaming_GetResourceImageByImgName(xxEXTERNALxSourceEngineEditor.ess_ProjectName, imgNameWExt);
+            if (File.Exists(path))
             {
-                var imgg = Image.FromFile(res);
-                imgg.Tag = imgNameWExt;
-                xxINTERNALxstoredImages.Add(imgg);
-                return imgg;
+                var image = Image.FromFile(path);
+                image.Tag = imgNameWExt;
+                xxINTERNALxstoredImages.Add(image);
+                return image;
             }
             
             return null;
