@@ -74,11 +74,10 @@ namespace PolyEngine {
             ConvertToVisual_ConversionPARAMS.Clear();
             ConvertToVisual_CurrentConversionIndex = 0;
 
-            string[] M_SourceCode = SourceCode;
             // Must run before the general conversion. That pass expects every if/else body to have
             // been moved to the end and replaced by "%ConditionTRUE_id_" / "%ConditionFALSE_id_"
             // placeholders.
-            M_SourceCode = ConvertToVisual_ConditionsFixer(SourceCode);
+            string[] M_SourceCode = ConvertToVisual_ConditionsFixer(SourceCode);
             // The window receives the rewritten lines, not the text as typed, so it holds the
             // placeholder form.
             win.hexaEXTERNAL_LoadEditedScript(M_SourceCode);
@@ -102,17 +101,17 @@ namespace PolyEngine {
             int shift = 0;
             for (int i = 0; i < SourceCode.Length; i++)
             {
-                var stuff = SourceCode[i];
-                if(stuff.StartsWith("if"))
+                var currentLine = SourceCode[i];
+                if(currentLine.StartsWith("if"))
                 {
                     // Body starts two lines after the "if", which assumes the "{" sits alone on
                     // the next line.
                     int redirectionCallIndex = i + 2 + shift;
-                    int ifContentLenght = 0;
+                    int ifContentLength = 0;
                     List<string> ifContent = new List<string>();
 
                     int elseIndexStart = 0;
-                    int elseContentLenght = 0;
+                    int elseContentLength = 0;
                     List<string> elseContent = new List<string>();
 
                     bool elsePassed = false;
@@ -144,7 +143,7 @@ namespace PolyEngine {
                                 // false, and an empty else is synthesised further down.
                                 break;
                             }
-                            ifContentLenght++;
+                            ifContentLength++;
                             ifContent.Add(line);
                         }
                         else
@@ -153,7 +152,7 @@ namespace PolyEngine {
                             {
                                 break;
                             }
-                            elseContentLenght++;
+                            elseContentLength++;
                             elseContent.Add(line);
                         }
                         
@@ -186,29 +185,29 @@ namespace PolyEngine {
                         // elseIndexStart = 6 with length 0.
                         if (!elsePassed)
                         {
-                            M_SourceCode.Insert(redirectionCallIndex + ifContentLenght + 1, "else {");
-                            M_SourceCode.Insert(redirectionCallIndex + ifContentLenght + 2, "}");
-                            elseIndexStart = redirectionCallIndex + ifContentLenght + 2;
-                            elseContentLenght = 0;
+                            M_SourceCode.Insert(redirectionCallIndex + ifContentLength + 1, "else {");
+                            M_SourceCode.Insert(redirectionCallIndex + ifContentLength + 2, "}");
+                            elseIndexStart = redirectionCallIndex + ifContentLength + 2;
+                            elseContentLength = 0;
                         }
                         // Removes the if body first, so later positions shift left by
-                        // ifContentLenght. That shift is why the else position is reduced by
-                        // ifContentLenght. Example: if body 2..3 and else body at 6 leaves the
+                        // ifContentLength. That shift is why the else position is reduced by
+                        // ifContentLength. Example: if body 2..3 and else body at 6 leaves the
                         // else body at 4.
-                        M_SourceCode.RemoveRange(redirectionCallIndex, ifContentLenght);
-                        M_SourceCode.RemoveRange(elseIndexStart - ifContentLenght, elseContentLenght);
+                        M_SourceCode.RemoveRange(redirectionCallIndex, ifContentLength);
+                        M_SourceCode.RemoveRange(elseIndexStart - ifContentLength, elseContentLength);
 
                         // Placeholder sits where the if body was, between "{" and "}". After this
                         // insert, the else's "{"-following slot is one further on, hence the + 1
                         // below.
                         M_SourceCode.Insert(redirectionCallIndex, "%ConditionTRUE_" + hexaID + "_");
                         // With the example numbers, 6 - 2 + 1 = 5 lands right after "else {". The
-                        // ifContentLenght lines removed and the one line inserted at 2 together
+                        // ifContentLength lines removed and the one line inserted at 2 together
                         // fix the offset.
-                        M_SourceCode.Insert(elseIndexStart - ifContentLenght + 1, "%ConditionFALSE_" + hexaID + "_");
+                        M_SourceCode.Insert(elseIndexStart - ifContentLength + 1, "%ConditionFALSE_" + hexaID + "_");
                         // Two placeholders in, both bodies out, and "else {" and "}" if they were
                         // added.
-                        shift += 2 - ifContentLenght - elseContentLenght + (elsePassed ? 0 : 2);
+                        shift += 2 - ifContentLength - elseContentLength + (elsePassed ? 0 : 2);
 
                         // Header lines start with "-" so they are not taken for placeholders
                         // ("%"). Their names match the placeholder text with the leading sign
@@ -343,15 +342,15 @@ namespace PolyEngine {
                     Point BranchPos = new Point(15, 140);
 
                     //get var type
-                    string foundedType = PolyScript_Utilities.Type_Manager.Getter_GetTypeName(currline);
-                    string typeTag = PolyScript_Utilities.Type_Manager.Getter_GetTypeTag(foundedType);
+                    string foundType = PolyScript_Utilities.Type_Manager.Getter_GetTypeName(currline);
+                    string typeTag = PolyScript_Utilities.Type_Manager.Getter_GetTypeTag(foundType);
 
                     //create var control
-                    var PanelSender = sourceWin.SS_GLOBAL_CreateEditorElement(foundedType, typeTag, false);
+                    var PanelSender = sourceWin.SS_GLOBAL_CreateEditorElement(foundType, typeTag, false);
 
                     // Fills the block's fields from the line. Variables and statements also get
                     // their owning function name, which is read back just below.
-                    ConvertToVisual_FulfillElement(PanelSender, foundedType, currline, SourceCode, i);
+                    ConvertToVisual_FulfillElement(PanelSender, foundType, currline, SourceCode, i);
 
                     Control previousBranch = null;
                     bool previousbranchInArrays = false;
@@ -386,13 +385,12 @@ namespace PolyEngine {
                     }
 
                     BranchPos = PolyScript_Utilities.VisualConverter_Utilities.ToVisual_GetMyBranchPosition(PanelSender, previousBranch, sourceToVisual_RegisteredElements.ToArray(), tmpFunctionSearched, BranchPos, previousbranchInArrays, previousSimilarBranch);
-                    PolyEngine_Convertors convertor = new PolyEngine_Convertors();
                     PanelSender.Location = BranchPos;
                     
                     // A condition block opens a new stack entry, pushed after the block itself is
                     // positioned. Its own body lines are read only when its placeholders are
                     // reached later.
-                    if(foundedType == "Condition")
+                    if(foundType == "Condition")
                     {
                         ConvertToVisual_ConversionPARAMS.Add(new ConvertToVisual_GeneralConversionPARAMS() { pConditionElement = PanelSender });
                         // Keeps the index on the top entry. The first entry stays at 0.
@@ -440,8 +438,7 @@ namespace PolyEngine {
                         PanelSender.Controls[PolyScript_ElementManager.hexaElements_VarValueMacro].Text = VarValue;
                     else if (typeName == "Bool")
                     {
-                        string resultBoolCheck = VarValue;
-                        ((CheckBox)(PanelSender.Controls[PolyScript_ElementManager.hexaElements_VarValueMacro])).Checked = (resultBoolCheck == "True" || resultBoolCheck == "1");
+                        ((CheckBox)(PanelSender.Controls[PolyScript_ElementManager.hexaElements_VarValueMacro])).Checked = (VarValue == "True" || VarValue == "1");
                     }
                 }
 
@@ -718,17 +715,17 @@ namespace PolyEngine {
                                 string splName = splRes.Split(',')[0];
                                 string splX = splRes.Split(',')[1];
                                 string splY = splRes.Split(',')[2];
-                                string splRot = "";
-                                // Rotation is optional. When it is missing the rotation field
+                                string splCenter = "";
+                                // The centre flag is optional. When it is missing the flag field
                                 // shows "0".
                                 if (splRes.Split(',').Length > 3)
-                                    splRot = splRes.Split(',')[3];
+                                    splCenter = splRes.Split(',')[3];
 
                                 PanelSender.Controls[PolyScript_ElementManager.hexaElements_TextBoxInputMacro + "3"].Text = splName.Replace("@", "");
                                 PanelSender.Controls[PolyScript_ElementManager.hexaElements_TextBoxInputMacro + "1"].Text = splX.Replace("@", "");
                                 PanelSender.Controls[PolyScript_ElementManager.hexaElements_TextBoxInputMacro + "2"].Text = splY.Replace("@", "");
 
-                                PanelSender.Controls[PolyScript_ElementManager.hexaElements_VarValueMacro].Text = String.IsNullOrEmpty(splRot) ? "0" : splRot;
+                                PanelSender.Controls[PolyScript_ElementManager.hexaElements_VarValueMacro].Text = String.IsNullOrEmpty(splCenter) ? "0" : splCenter;
                             }
                             break;
                         case "SetText":
@@ -914,10 +911,10 @@ namespace PolyEngine {
                 if (projvar == entry) return true;
                 if (entry.Contains("_"))
                 {
-                    string mixtest = entry.Substring(0, entry.IndexOf("_"));
+                    string varName = entry.Substring(0, entry.IndexOf("_"));
                     foreach (var  pattern in PolyEngine_SourceCode.SEMANTICS_AvailableVariableConnectors)
                     {
-                        if(pattern == entry.Substring(mixtest.Length,entry.Length - mixtest.Length))
+                        if(pattern == entry.Substring(varName.Length,entry.Length - varName.Length))
                             return true;
                     }
                 }
@@ -1080,12 +1077,12 @@ namespace PolyEngine {
                     if (ConvertToSource_EditorCheckIfVariableExists(copos, E_registeredVariables)) copos = "@" + copos;
                     if (ConvertToSource_EditorCheckIfVariableExists(copos2, E_registeredVariables)) copos2 = "@" + copos2;
 
-                    string copos3 = c.Controls["SIZEX"].Text;
-                    string copos4 = c.Controls["SIZEY"].Text;
-                    if (String.IsNullOrEmpty(copos3)) copos3 = "NULL";
-                    if (String.IsNullOrEmpty(copos4)) copos4 = "NULL";
-                    if (ConvertToSource_EditorCheckIfVariableExists(copos3, E_registeredVariables)) copos3 = "@" + copos3;
-                    if (ConvertToSource_EditorCheckIfVariableExists(copos4, E_registeredVariables)) copos4 = "@" + copos4;
+                    string cosizeX = c.Controls["SIZEX"].Text;
+                    string cosizeY = c.Controls["SIZEY"].Text;
+                    if (String.IsNullOrEmpty(cosizeX)) cosizeX = "NULL";
+                    if (String.IsNullOrEmpty(cosizeY)) cosizeY = "NULL";
+                    if (ConvertToSource_EditorCheckIfVariableExists(cosizeX, E_registeredVariables)) cosizeX = "@" + cosizeX;
+                    if (ConvertToSource_EditorCheckIfVariableExists(cosizeY, E_registeredVariables)) cosizeY = "@" + cosizeY;
 
                     string cor = c.Controls["OBJCR"].Text;
                     string cog = c.Controls["OBJCG"].Text;
@@ -1099,7 +1096,7 @@ namespace PolyEngine {
 
                     // Always writes the full seven-part form with "#r-g-b-" colour. Example:
                     // "CreateObject box,a,10,20,#255-0-0-,50,50".
-                    src = "CreateObject " + cotype + "," + coname + "," + copos + "," + copos2 + ",#" + cor +"-" + cog + "-" + cob + "-," + copos3 + "," + copos4;
+                    src = "CreateObject " + cotype + "," + coname + "," + copos + "," + copos2 + ",#" + cor +"-" + cog + "-" + cob + "-," + cosizeX + "," + cosizeY;
                     break;
                 case "RemoveObject":
                     copos = c.Controls[PolyScript_ElementManager.hexaElements_TextBoxInputMacro].Text;
@@ -1114,11 +1111,11 @@ namespace PolyEngine {
                     if (String.IsNullOrEmpty(copos)) copos = "0";
                     if (String.IsNullOrEmpty(copos2)) copos2 = "0";
 
-                    string coRot = c.Controls[PolyScript_ElementManager.hexaElements_VarValueMacro].Text;
-                    if (ConvertToSource_EditorCheckIfVariableExists(coRot, E_registeredVariables)) coRot = "@" + coRot;
-                    // Always writes a rotation part, so a reload never falls back to the "0"
+                    string coCenter = c.Controls[PolyScript_ElementManager.hexaElements_VarValueMacro].Text;
+                    if (ConvertToSource_EditorCheckIfVariableExists(coCenter, E_registeredVariables)) coCenter = "@" + coCenter;
+                    // Always writes a centre flag, so a reload never falls back to the "0"
                     // default unless the field is empty.
-                    src = "SetLocation " + c.Controls[PolyScript_ElementManager.hexaElements_TextBoxInputMacro + "3"].Text + "," + copos + "," + copos2 + "," + coRot;
+                    src = "SetLocation " + c.Controls[PolyScript_ElementManager.hexaElements_TextBoxInputMacro + "3"].Text + "," + copos + "," + copos2 + "," + coCenter;
                     break;
                 case "SetText":
                     copos = c.Controls[PolyScript_ElementManager.hexaElements_TextBoxInputMacro + "1"].Text;
