@@ -40,11 +40,11 @@ namespace PolyEngine
         /// </summary>
         public static int Parse(string a)
         {
-            int SecondVector_ParseResult;
+            int result;
 
-            Int32.TryParse(a, NumberStyles.Integer, CultureInfo.InvariantCulture, out SecondVector_ParseResult);
+            Int32.TryParse(a, NumberStyles.Integer, CultureInfo.InvariantCulture, out result);
 
-            return SecondVector_ParseResult;
+            return result;
         }
 
         /// <summary>
@@ -53,11 +53,11 @@ namespace PolyEngine
         /// </summary>
         public static float fParse(string a)
         {
-            float FirstVector_ParseResult;
+            float result;
 
-            float.TryParse(a.Replace(",",".").Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out FirstVector_ParseResult);
+            float.TryParse(a.Replace(",",".").Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out result);
 
-            return FirstVector_ParseResult;
+            return result;
         }
 
         public static int CustomNormalize(int initialMax, int min, int max)
@@ -161,10 +161,10 @@ namespace PolyEngine
                         continue;
                     string[] objInt = i.Split('-');
 
-                    string LastName = objInt[0];
+                    string objType = objInt[0];
 
-                    objTypes.Add(LastName);
-                    objNames.Add(i.Substring(LastName.Length + 1, i.Length - LastName.Length - 1));
+                    objTypes.Add(objType);
+                    objNames.Add(i.Substring(objType.Length + 1, i.Length - objType.Length - 1));
                 }
 
                 if (!Entry.Contains("_")) return Entry; //Value is Literal
@@ -176,15 +176,15 @@ namespace PolyEngine
                 // With "@player_Width" and storage "player-box1", the type "player" selects "box1"
                 // and the selector below becomes "_Width". With duplicate types, the first one
                 // wins.
-                int objectNameIndex = GetObjectName(Entry, objTypes.ToArray());
+                int objectNameIndex = GetObjectIndex(Entry, objTypes.ToArray());
 
                 if (objectNameIndex == -1) return ""; //ObjectNameNotFound.
 
                 string targetObject = objNames[objectNameIndex];
 
-                string SecondSelector = Entry.Substring(Entry.IndexOf('_'), Entry.Length - Entry.IndexOf('_'));
+                string connector = Entry.Substring(Entry.IndexOf('_'), Entry.Length - Entry.IndexOf('_'));
 
-                switch(SecondSelector)
+                switch(connector)
                 {
                     case "_LocationX":
                         return ObjectLocationX(SenderEditor, targetObject).ToString();
@@ -245,15 +245,15 @@ namespace PolyEngine
                 }
             }
 
-            static int GetObjectName(string Entry, string[] VarNames)
+            static int GetObjectIndex(string Entry, string[] VarNames)
             {
                 string VarName = Entry.Split('_')[0];
 
-                int t = 0;
+                int index = 0;
                 foreach(string s in VarNames)
                 {
-                    if (VarName == s) return t;
-                    t++;
+                    if (VarName == s) return index;
+                    index++;
                 }
 
                 return -1;
@@ -347,8 +347,7 @@ namespace PolyEngine
                     {
                         if (c.Name == VarName)
                         {
-                            int value = ((TrackBar)c).Value;
-                            return value.ToString();
+                            return ((TrackBar)c).Value.ToString();
                         }
                     }
                 }
@@ -436,10 +435,10 @@ namespace PolyEngine
             /// </summary>
             public static string Getter_GetTypeName(string EntryLine)
             {
-                foreach(PolyEngine_SourceCode._SEMANTICS j in PolyEngine_SourceCode.SEMANTICS)
+                foreach(PolyEngine_SourceCode._SEMANTICS sem in PolyEngine_SourceCode.SEMANTICS)
                 {
-                    if(EntryLine.ToLower().StartsWith(j.Key.ToLower()))
-                      return j.Key;
+                    if(EntryLine.ToLower().StartsWith(sem.Key.ToLower()))
+                      return sem.Key;
 
                     if (EntryLine.StartsWith("@"))
                         return "Operators";
@@ -462,10 +461,10 @@ namespace PolyEngine
             {
                 try
                 {
-                    foreach (PolyEngine_SourceCode._SEMANTICS j in PolyEngine_SourceCode.SEMANTICS)
+                    foreach (PolyEngine_SourceCode._SEMANTICS sem in PolyEngine_SourceCode.SEMANTICS)
                     {
-                        if (j.Key == EntryType)
-                            return j.Tag;
+                        if (sem.Key == EntryType)
+                            return sem.Tag;
 
                       
                     }
@@ -487,9 +486,9 @@ namespace PolyEngine
             {
                 try
                 {
-                    foreach (PolyEngine_SourceCode._SEMANTICS j in PolyEngine_SourceCode.SEMANTICS)
+                    foreach (PolyEngine_SourceCode._SEMANTICS sem in PolyEngine_SourceCode.SEMANTICS)
                     {
-                        if (j.Tag == EntryTag && j.Key == EntryType)
+                        if (sem.Tag == EntryTag && sem.Key == EntryType)
                         {
                             if (EntryTag == "VAR") return Element_Sizes.PSize_Datatypes;
                             if (EntryTag == "STAT" && EntryType.Contains("Function")) return Element_Sizes.PSize_FunctionsStatements;
