@@ -138,20 +138,20 @@ namespace PolyEngine {
             if (audi_audioSheets.Count == 0)
                 audi_audioSheets.Add(new audioSheetIdentity());
 
-            int iy = 1;
+            int sheetNumber = 1;
             foreach (var v in audi_audioSheets) {
-                var but = new Button();
-                but.Text = "Sheet " + iy.ToString();
-                but.Size = new System.Drawing.Size(112, 35);
+                var sheetButton = new Button();
+                sheetButton.Text = "Sheet " + sheetNumber.ToString();
+                sheetButton.Size = new System.Drawing.Size(112, 35);
                 // The label is 1-based; Name holds the zero-based index that Audio_SelectSheet
                 // parses back.
-                but.Name = (iy-1).ToString();
-                // but is declared inside the loop, so each handler captures its own button.
-                but.Click += (o, e) => { Audio_SelectSheet(but.Name); };
+                sheetButton.Name = (sheetNumber-1).ToString();
+                // sheetButton is declared inside the loop, so each handler captures its own button.
+                sheetButton.Click += (o, e) => { Audio_SelectSheet(sheetButton.Name); };
                 // The disabled button marks the current sheet.
-                if ((iy - 1) == audi_selectedSheet) but.Enabled = false;
-                audioFlowSheets.Controls.Add(but);
-                iy++;
+                if ((sheetNumber - 1) == audi_selectedSheet) sheetButton.Enabled = false;
+                audioFlowSheets.Controls.Add(sheetButton);
+                sheetNumber++;
             }
 
             // Refresh the grid too
@@ -270,8 +270,8 @@ namespace PolyEngine {
             audi_audioSheets.Clear();
 
             // Open serialized files that present the project..
-            string ProjectFile = PolyEngine_Streaming.Streaming_GetProjectPath(polySender.ess_ProjectName) + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Audio + "/" + audi_ProjectName + "/Project.txt";
-            string SheetsFile = PolyEngine_Streaming.Streaming_GetProjectPath(polySender.ess_ProjectName) + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Audio + "/" + audi_ProjectName + "/Sheets.txt";
+            string ProjectFile = PolyEngine_Streaming.Streaming_GetProjectPath(polySender.ess_ProjectName) + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Audio + "/" + audi_ProjectName + "/" + audi_ProjectFileName;
+            string SheetsFile = PolyEngine_Streaming.Streaming_GetProjectPath(polySender.ess_ProjectName) + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Audio + "/" + audi_ProjectName + "/" + audi_SheetsFileName;
 
             // Load Project File
             if (File.Exists(ProjectFile)) {
@@ -314,8 +314,8 @@ namespace PolyEngine {
 
         private void Audio_SaveProject() {
             // Open serialized files that present the project..
-            string ProjectFile = PolyEngine_Streaming.Streaming_GetProjectPath(polySender.ess_ProjectName) + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Audio + "/" + audi_ProjectName + "/Project.txt";
-            string SheetsFile = PolyEngine_Streaming.Streaming_GetProjectPath(polySender.ess_ProjectName) + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Audio + "/" + audi_ProjectName + "/Sheets.txt";
+            string ProjectFile = PolyEngine_Streaming.Streaming_GetProjectPath(polySender.ess_ProjectName) + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Audio + "/" + audi_ProjectName + "/" + audi_ProjectFileName;
+            string SheetsFile = PolyEngine_Streaming.Streaming_GetProjectPath(polySender.ess_ProjectName) + "/" + PolyEngine_Streaming.IO_FileRegister_Project_Audio + "/" + audi_ProjectName + "/" + audi_SheetsFileName;
 
             // Dispose releases the handle from File.Create before WriteAllText opens the file.
             if (!File.Exists(ProjectFile)) File.Create(ProjectFile).Dispose();
@@ -536,15 +536,14 @@ namespace PolyEngine {
             var brush = Brushes.Black;
             var redBrush = Brushes.Red;
 
-            // The division is integer before rounding, so 700 / 12 gives 58 and Round changes
-            // nothing.
-            int eachBlockSize = (int)Math.Round((double)(audi_GridSize / audi_ProjectSize));
+            // The division is integer, so 700 / 12 gives 58.
+            int eachBlockSize = audi_GridSize / audi_ProjectSize;
             int leftX, topY;
             for (int i = 0; i <= audi_ProjectSize; i++) {
 
                 // Calculate the left & top offset first..
-                leftX = (int)Math.Round((double)(audioEditor.Width / 2 - audi_GridSize / 2 - audi_MoveOffset.X), 0);
-                topY = (int)Math.Round((double)(audioEditor.Height / 2 - audi_GridSize / 2 - audi_MoveOffset.Y), 0);
+                leftX = audioEditor.Width / 2 - audi_GridSize / 2 - audi_MoveOffset.X;
+                topY = audioEditor.Height / 2 - audi_GridSize / 2 - audi_MoveOffset.Y;
 
                 int gapForEachBlock = eachBlockSize * i;
 
@@ -557,7 +556,7 @@ namespace PolyEngine {
                 int sync = 0;
                 foreach (var sound in audi_audioSheets[audi_selectedSheet].soundBlocksList) {
                     if (sound.column == i) {
-                        SolidBrush paint = new SolidBrush(System.Drawing.Color.FromArgb((int)Math.Round(255.0), (int)Math.Round(255.0 - PolyScript_Utilities.CustomNormalize(audi_ProjectSize, sound.row, 255)), 0, 0));
+                        SolidBrush paint = new SolidBrush(System.Drawing.Color.FromArgb(255, (int)Math.Round(255.0 - PolyScript_Utilities.CustomNormalize(audi_ProjectSize, sound.row, 255)), 0, 0));
                         
                         int posx = leftX + (sound.column * eachBlockSize);
                         int posy = topY + (sound.row * eachBlockSize);
@@ -588,14 +587,14 @@ namespace PolyEngine {
 
             // Also draw a current hearing position
             if (audi_IsPlaying) {
-                leftX = (int)Math.Round((double)(audioEditor.Width / 2 - audi_GridSize / 2), 0);
-                topY = (int)Math.Round((double)(audioEditor.Height / 2 - audi_GridSize / 2), 0);
+                leftX = audioEditor.Width / 2 - audi_GridSize / 2;
+                topY = audioEditor.Height / 2 - audi_GridSize / 2;
 
-                int eHight = audi_ProjectSize * eachBlockSize;
-                e.Graphics.FillRectangle(redBrush, leftX + audi_CurrentHearingPos - audi_MoveOffset.X, topY - audi_MoveOffset.Y, 3, eHight);
+                int gridHeight = audi_ProjectSize * eachBlockSize;
+                e.Graphics.FillRectangle(redBrush, leftX + audi_CurrentHearingPos - audi_MoveOffset.X, topY - audi_MoveOffset.Y, 3, gridHeight);
 
                 // Stop playing
-                if ((leftX + audi_CurrentHearingPos) >= (leftX + eHight)) {
+                if ((leftX + audi_CurrentHearingPos) >= (leftX + gridHeight)) {
                     if (playAllSheets) {
                         audi_selectedSheet++;
                         if (audi_selectedSheet > (audi_audioSheets.Count - 1)) audi_selectedSheet = 0;
@@ -685,44 +684,44 @@ namespace PolyEngine {
                 // 261 277 293 311 329 349 369 392 415 440 466 493
                 // 523 554 587 622 659 698 739 783 830 880 932 987
                 if(audi_ProjectOctave == 1) {
-                    Audio_BeepEngineGenerator((ushort)(130), 500, $"{path}/{audi_SoundBlockName}{0}.wav");
-                    Audio_BeepEngineGenerator((ushort)(138), 500, $"{path}/{audi_SoundBlockName}{1}.wav");
-                    Audio_BeepEngineGenerator((ushort)(146), 500, $"{path}/{audi_SoundBlockName}{2}.wav");
-                    Audio_BeepEngineGenerator((ushort)(155), 500, $"{path}/{audi_SoundBlockName}{3}.wav");
-                    Audio_BeepEngineGenerator((ushort)(164), 500, $"{path}/{audi_SoundBlockName}{4}.wav");
-                    Audio_BeepEngineGenerator((ushort)(174), 500, $"{path}/{audi_SoundBlockName}{5}.wav");
-                    Audio_BeepEngineGenerator((ushort)(185), 500, $"{path}/{audi_SoundBlockName}{6}.wav");
-                    Audio_BeepEngineGenerator((ushort)(196), 500, $"{path}/{audi_SoundBlockName}{7}.wav");
-                    Audio_BeepEngineGenerator((ushort)(207), 500, $"{path}/{audi_SoundBlockName}{8}.wav");
-                    Audio_BeepEngineGenerator((ushort)(220), 500, $"{path}/{audi_SoundBlockName}{9}.wav");
-                    Audio_BeepEngineGenerator((ushort)(233), 500, $"{path}/{audi_SoundBlockName}{10}.wav");
-                    Audio_BeepEngineGenerator((ushort)(246), 500, $"{path}/{audi_SoundBlockName}{11}.wav");
+                    Audio_BeepEngineGenerator(130, 500, $"{path}/{audi_SoundBlockName}{0}.wav");
+                    Audio_BeepEngineGenerator(138, 500, $"{path}/{audi_SoundBlockName}{1}.wav");
+                    Audio_BeepEngineGenerator(146, 500, $"{path}/{audi_SoundBlockName}{2}.wav");
+                    Audio_BeepEngineGenerator(155, 500, $"{path}/{audi_SoundBlockName}{3}.wav");
+                    Audio_BeepEngineGenerator(164, 500, $"{path}/{audi_SoundBlockName}{4}.wav");
+                    Audio_BeepEngineGenerator(174, 500, $"{path}/{audi_SoundBlockName}{5}.wav");
+                    Audio_BeepEngineGenerator(185, 500, $"{path}/{audi_SoundBlockName}{6}.wav");
+                    Audio_BeepEngineGenerator(196, 500, $"{path}/{audi_SoundBlockName}{7}.wav");
+                    Audio_BeepEngineGenerator(207, 500, $"{path}/{audi_SoundBlockName}{8}.wav");
+                    Audio_BeepEngineGenerator(220, 500, $"{path}/{audi_SoundBlockName}{9}.wav");
+                    Audio_BeepEngineGenerator(233, 500, $"{path}/{audi_SoundBlockName}{10}.wav");
+                    Audio_BeepEngineGenerator(246, 500, $"{path}/{audi_SoundBlockName}{11}.wav");
                 } else if(audi_ProjectOctave == 2) {
-                    Audio_BeepEngineGenerator((ushort)(261), 500, $"{path}/{audi_SoundBlockName}{0}.wav");
-                    Audio_BeepEngineGenerator((ushort)(277), 500, $"{path}/{audi_SoundBlockName}{1}.wav");
-                    Audio_BeepEngineGenerator((ushort)(293), 500, $"{path}/{audi_SoundBlockName}{2}.wav");
-                    Audio_BeepEngineGenerator((ushort)(311), 500, $"{path}/{audi_SoundBlockName}{3}.wav");
-                    Audio_BeepEngineGenerator((ushort)(329), 500, $"{path}/{audi_SoundBlockName}{4}.wav");
-                    Audio_BeepEngineGenerator((ushort)(349), 500, $"{path}/{audi_SoundBlockName}{5}.wav");
-                    Audio_BeepEngineGenerator((ushort)(369), 500, $"{path}/{audi_SoundBlockName}{6}.wav");
-                    Audio_BeepEngineGenerator((ushort)(392), 500, $"{path}/{audi_SoundBlockName}{7}.wav");
-                    Audio_BeepEngineGenerator((ushort)(415), 500, $"{path}/{audi_SoundBlockName}{8}.wav");
-                    Audio_BeepEngineGenerator((ushort)(440), 500, $"{path}/{audi_SoundBlockName}{9}.wav");
-                    Audio_BeepEngineGenerator((ushort)(466), 500, $"{path}/{audi_SoundBlockName}{10}.wav");
-                    Audio_BeepEngineGenerator((ushort)(493), 500, $"{path}/{audi_SoundBlockName}{11}.wav");
+                    Audio_BeepEngineGenerator(261, 500, $"{path}/{audi_SoundBlockName}{0}.wav");
+                    Audio_BeepEngineGenerator(277, 500, $"{path}/{audi_SoundBlockName}{1}.wav");
+                    Audio_BeepEngineGenerator(293, 500, $"{path}/{audi_SoundBlockName}{2}.wav");
+                    Audio_BeepEngineGenerator(311, 500, $"{path}/{audi_SoundBlockName}{3}.wav");
+                    Audio_BeepEngineGenerator(329, 500, $"{path}/{audi_SoundBlockName}{4}.wav");
+                    Audio_BeepEngineGenerator(349, 500, $"{path}/{audi_SoundBlockName}{5}.wav");
+                    Audio_BeepEngineGenerator(369, 500, $"{path}/{audi_SoundBlockName}{6}.wav");
+                    Audio_BeepEngineGenerator(392, 500, $"{path}/{audi_SoundBlockName}{7}.wav");
+                    Audio_BeepEngineGenerator(415, 500, $"{path}/{audi_SoundBlockName}{8}.wav");
+                    Audio_BeepEngineGenerator(440, 500, $"{path}/{audi_SoundBlockName}{9}.wav");
+                    Audio_BeepEngineGenerator(466, 500, $"{path}/{audi_SoundBlockName}{10}.wav");
+                    Audio_BeepEngineGenerator(493, 500, $"{path}/{audi_SoundBlockName}{11}.wav");
                 } else if(audi_ProjectOctave == 3) {
-                    Audio_BeepEngineGenerator((ushort)(523), 500, $"{path}/{audi_SoundBlockName}{0}.wav");
-                    Audio_BeepEngineGenerator((ushort)(554), 500, $"{path}/{audi_SoundBlockName}{1}.wav");
-                    Audio_BeepEngineGenerator((ushort)(587), 500, $"{path}/{audi_SoundBlockName}{2}.wav");
-                    Audio_BeepEngineGenerator((ushort)(622), 500, $"{path}/{audi_SoundBlockName}{3}.wav");
-                    Audio_BeepEngineGenerator((ushort)(659), 500, $"{path}/{audi_SoundBlockName}{4}.wav");
-                    Audio_BeepEngineGenerator((ushort)(698), 500, $"{path}/{audi_SoundBlockName}{5}.wav");
-                    Audio_BeepEngineGenerator((ushort)(739), 500, $"{path}/{audi_SoundBlockName}{6}.wav");
-                    Audio_BeepEngineGenerator((ushort)(783), 500, $"{path}/{audi_SoundBlockName}{7}.wav");
-                    Audio_BeepEngineGenerator((ushort)(830), 500, $"{path}/{audi_SoundBlockName}{8}.wav");
-                    Audio_BeepEngineGenerator((ushort)(880), 500, $"{path}/{audi_SoundBlockName}{9}.wav");
-                    Audio_BeepEngineGenerator((ushort)(932), 500, $"{path}/{audi_SoundBlockName}{10}.wav");
-                    Audio_BeepEngineGenerator((ushort)(987), 500, $"{path}/{audi_SoundBlockName}{11}.wav");
+                    Audio_BeepEngineGenerator(523, 500, $"{path}/{audi_SoundBlockName}{0}.wav");
+                    Audio_BeepEngineGenerator(554, 500, $"{path}/{audi_SoundBlockName}{1}.wav");
+                    Audio_BeepEngineGenerator(587, 500, $"{path}/{audi_SoundBlockName}{2}.wav");
+                    Audio_BeepEngineGenerator(622, 500, $"{path}/{audi_SoundBlockName}{3}.wav");
+                    Audio_BeepEngineGenerator(659, 500, $"{path}/{audi_SoundBlockName}{4}.wav");
+                    Audio_BeepEngineGenerator(698, 500, $"{path}/{audi_SoundBlockName}{5}.wav");
+                    Audio_BeepEngineGenerator(739, 500, $"{path}/{audi_SoundBlockName}{6}.wav");
+                    Audio_BeepEngineGenerator(783, 500, $"{path}/{audi_SoundBlockName}{7}.wav");
+                    Audio_BeepEngineGenerator(830, 500, $"{path}/{audi_SoundBlockName}{8}.wav");
+                    Audio_BeepEngineGenerator(880, 500, $"{path}/{audi_SoundBlockName}{9}.wav");
+                    Audio_BeepEngineGenerator(932, 500, $"{path}/{audi_SoundBlockName}{10}.wav");
+                    Audio_BeepEngineGenerator(987, 500, $"{path}/{audi_SoundBlockName}{11}.wav");
                 }
             }
 
@@ -780,11 +779,11 @@ namespace PolyEngine {
             writer.Write(dataChunkSize);
 
             // Generate the sound
-            double theta = frequency * Math.PI * 2 / (double)samplesPerSecond;
+            double theta = frequency * Math.PI * 2 / samplesPerSecond;
             double amplitude = volume >> 2;     // Dividing by 4 caused mono results in -6dB
             for (int step = 0; step < samples; step++) {
                 // Peak is 65535 >> 2 = 16383, inside the short range.
-                short s = (short)(amplitude * Math.Sin(theta * (double)step));
+                short s = (short)(amplitude * Math.Sin(theta * step));
                 writer.Write(s);
             }
             // The writer left the position at the end; without rewinding, the copy reads nothing.
@@ -793,9 +792,9 @@ namespace PolyEngine {
             // And Write The File
             FileStream outFS = File.Create(path);
             // A 65536-byte buffer, so a 500 ms tone copies in a single read.
-            byte[] data = new byte[(ushort)ushort.MaxValue + 1];
+            byte[] data = new byte[ushort.MaxValue + 1];
             int bytesRead = 0;
-            while ((bytesRead = memoryStream.Read(data, 0, (ushort)ushort.MaxValue + 1)) > 0) { 
+            while ((bytesRead = memoryStream.Read(data, 0, ushort.MaxValue + 1)) > 0) { 
                 outFS.Write(data, 0, bytesRead);
             }
             outFS.Close();
