@@ -59,7 +59,7 @@ namespace PolyEngine
         private Point dMousePosNoSnap;
         private bool dDrawMain;
 
-        private bool elipse;
+        private bool ellipse;
 
         public PolyEngine_Drawing() { InitializeComponent(); }
 
@@ -215,11 +215,11 @@ namespace PolyEngine
             if (e.Button == MouseButtons.Left)
             {
                 dDrawMain = false;
-                // elipse was set by Draw_MainDrawFunct on this same release. It is copied into the
+                // ellipse was set by Draw_MainDrawFunct on this same release. It is copied into the
                 // record and then reset, so the next shape starts as a polygon.
-                dRegDrawings.Add(new dRegDrawings_(dRegPoints) { dEllipse = elipse });
+                dRegDrawings.Add(new dRegDrawings_(dRegPoints) { dEllipse = ellipse });
                 dRegPoints.Clear();
-                elipse = false;
+                ellipse = false;
             }
         }
 
@@ -265,7 +265,7 @@ namespace PolyEngine
                 dRegPoints.Add(new Point(dMousePos.X, dStartMousePos.Y));
                 dRegPoints.Add(new Point(dMousePos.X, dMousePos.Y));
                 dRegPoints.Add(new Point(dStartMousePos.X, dMousePos.Y));
-                elipse = true;
+                ellipse = true;
             }
             else if (dDrawingTool == dDrawingTool_.Special)
             {
@@ -314,19 +314,17 @@ namespace PolyEngine
 
             if (dRegDrawings.Count >= 1)
             {
-                int drfoundNum = 0;
-                foreach (dRegDrawings_ drawF in dRegDrawings)
+                foreach (dRegDrawings_ drawing in dRegDrawings)
                 {
                     bool lefttopfound = false;
                     bool rightbotfound = false;
-                    foreach (Point p in drawF.dRegPoints)
+                    foreach (Point p in drawing.dRegPoints)
                     {
-                        PointF pf = p;
-                        if (dMousePosNoSnap.X > pf.X && dMousePosNoSnap.Y > pf.Y)
+                        if (dMousePosNoSnap.X > p.X && dMousePosNoSnap.Y > p.Y)
                         {
                             lefttopfound = true;
                         }
-                        else if (dMousePosNoSnap.X < pf.X && dMousePosNoSnap.Y < pf.Y)
+                        else if (dMousePosNoSnap.X < p.X && dMousePosNoSnap.Y < p.Y)
                         {
                             rightbotfound = true;
                         }
@@ -334,12 +332,10 @@ namespace PolyEngine
 
                     if (lefttopfound == true && rightbotfound == true)
                     {
-                        drfound = drawF;
+                        drfound = drawing;
                         drfound.dArrayFound = true;
                         return drfound;
                     }
-
-                    drfoundNum += 1;
                 }
             }
             return drfound;
@@ -453,22 +449,22 @@ namespace PolyEngine
 
         private void SetDrawingSizeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string whiecho = Microsoft.VisualBasic.Interaction.InputBox("Enter drawing width [min 5, max 1000]", "Drawing Size");
-            int wr = 100;
-            // Unparsable input sets wr to 0, which is clamped to 5. The same applies to the
+            string widthInput = Microsoft.VisualBasic.Interaction.InputBox("Enter drawing width [min 5, max 1000]", "Drawing Size");
+            int width = 100;
+            // Unparsable input sets width to 0, which is clamped to 5. The same applies to the
             // height.
-            int.TryParse(whiecho, out wr);
-            wr = wr < 5 ? 5 : wr;
-            wr = wr > 1000 ? 1000 : wr;
+            int.TryParse(widthInput, out width);
+            width = width < 5 ? 5 : width;
+            width = width > 1000 ? 1000 : width;
 
-            string heiecho = Microsoft.VisualBasic.Interaction.InputBox("Enter drawing height [min 5, max 1000]", "Drawing Size");
-            int hr = 100;
-            int.TryParse(heiecho, out hr);
-            hr = hr < 5 ? 5 : hr;
-            hr = hr > 1000 ? 1000 : hr;
+            string heightInput = Microsoft.VisualBasic.Interaction.InputBox("Enter drawing height [min 5, max 1000]", "Drawing Size");
+            int height = 100;
+            int.TryParse(heightInput, out height);
+            height = height < 5 ? 5 : height;
+            height = height > 1000 ? 1000 : height;
 
-            dWidth = wr;
-            dHeight = hr;
+            dWidth = width;
+            dHeight = height;
             Draw_CreateNewDrawing();
         }
 
@@ -529,13 +525,13 @@ namespace PolyEngine
 
             try
             {
-                Image imge = Image.FromFile(op.FileName);
-                dWidth = imge.Width;
-                dHeight = imge.Height;
+                Image image = Image.FromFile(op.FileName);
+                dWidth = image.Width;
+                dHeight = image.Height;
                 // Clears the shape records and the point list before the loaded image replaces the
                 // blank canvas.
                 Draw_CreateNewDrawing();
-                drawPaintSource.Image = imge;
+                drawPaintSource.Image = image;
             }
             catch
             {
