@@ -59,7 +59,7 @@ namespace PolyEngine
         /// </summary>
         private void SaveContent()
         {
-            List<PolyEngine_Streaming.ExecutionOrderIdentity> eor = new List<PolyEngine_Streaming.ExecutionOrderIdentity>();
+            List<PolyEngine_Streaming.ExecutionOrderIdentity> entries = new List<PolyEngine_Streaming.ExecutionOrderIdentity>();
 
             for (int i = 0; i < exAvailableScripts.Items.Count; i++)
             {
@@ -87,10 +87,10 @@ namespace PolyEngine
                 eo.ScriptInExecutionIncluded = scrIncluded;
                 eo.ScriptIndexInExecution = scrIndex;
 
-                eor.Add(eo);
+                entries.Add(eo);
             }
 
-           PolyEngine_Streaming.Streaming_ExecutionOrderSave(polyScript.ss_ProjectName, eor.ToArray());
+           PolyEngine_Streaming.Streaming_ExecutionOrderSave(polyScript.ss_ProjectName, entries.ToArray());
         }
 
         /// <summary>
@@ -105,22 +105,22 @@ namespace PolyEngine
                 string name = exAvailableScripts.GetItemText(exAvailableScripts.Items[i]);
                 if (name == "Default") continue;
 
-                bool CTRL = false;
-                bool CB = exAvailableScripts.GetItemChecked(i);
-                int IteratedIndex = 0;
+                bool listed = false;
+                bool ticked = exAvailableScripts.GetItemChecked(i);
+                int listIndex = 0;
                 foreach(string s in exExecutionList.Items)
                 {
                     if(name == s)
                     {
-                        CTRL = true;
+                        listed = true;
                         break;
                     }
-                    IteratedIndex++;
+                    listIndex++;
                 }
 
-                if(!CTRL & CB) exExecutionList.Items.Add(name);
+                if(!listed & ticked) exExecutionList.Items.Add(name);
 
-                if (CTRL && !CB) exExecutionList.Items.RemoveAt(IteratedIndex);
+                if (listed && !ticked) exExecutionList.Items.RemoveAt(listIndex);
             }
         }
 
