@@ -18,14 +18,14 @@ namespace PolyEngine
         /// The new button copies the designer button's size and margin and is added to the flow
         /// panel here. The caller must attach the Click handler.
         /// </summary>
-        public Button hexaSyntacticCategories_ReturnButton(string Name)
+        public Button hexaSyntacticCategories_ReturnButton(string text)
         {
             Button newButton = new Button();
 
             newButton.Font = new Font(PolyScript_ElementManager.hexaElements_GlobalFont, 7);
             newButton.Size = new Size(100, 20);
             newButton.Margin = new Padding(3,0,3,3);
-            newButton.Text= Name;
+            newButton.Text= text;
 
             flowLayoutPanel1.Controls.Add(newButton);
 
@@ -95,37 +95,37 @@ namespace PolyEngine
             this.Controls.Add(_cbox);
             _cbox.BringToFront();
 
-            string _EndingMarkMark = "";
+            string _EndingMark = "";
             string _StartingMark = "";
-            if (addEndingMark) _EndingMarkMark = ";";
+            if (addEndingMark) _EndingMark = ";";
             if (addStartingMark) _StartingMark = "@";
             // With both marks on and a variable text of "score", the second entry reads
             // "@score_Length;".
-            _cbox.Items.AddRange(new object[] { _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Length" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Abs" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_IsNum" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_IsNumF" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_ToInt" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_ToFloat" + _EndingMarkMark});
+            _cbox.Items.AddRange(new object[] { _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Length" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Abs" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_IsNum" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_IsNumF" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_ToInt" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_ToFloat" + _EndingMark});
 
 
             // Only roots named "object" (any case) get the extra property entries.
             if (c1GrabbedControlRoot.Name.ToLower() == "object")
             {
-                _cbox.Items.AddRange(new object[] {_StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Name" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Text" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Value" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Width" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Height" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_LocationX" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_LocationY" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_CLocationX" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_CLocationY" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Exists" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_ColorR" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_ColorG" + _EndingMarkMark,
-                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_ColorB" + _EndingMarkMark});
+                _cbox.Items.AddRange(new object[] {_StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Name" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Text" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Value" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Width" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Height" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_LocationX" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_LocationY" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_CLocationX" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_CLocationY" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_Exists" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_ColorR" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_ColorG" + _EndingMark,
+                                                _StartingMark + c1GrabbedControlRoot.Controls[c1GrabbedControlName].Text + "_ColorB" + _EndingMark});
             }
 
             // The first item is selected before the handlers are attached, so this initial
@@ -171,19 +171,19 @@ namespace PolyEngine
             this.Controls.Add(_cbox);
             _cbox.BringToFront();
 
-            string _EndingMarkMark = "";
-            if (addEndingMark) _EndingMarkMark = ";";
+            string _EndingMark = "";
+            if (addEndingMark) _EndingMark = ";";
             // The placeholders VAR, MIN, MAX, A, B and T are inserted literally for the user to
             // edit.
-            _cbox.Items.AddRange(new object[] {"$PI()" + _EndingMarkMark,
-                                               "$Sin(VAR)" + _EndingMarkMark,
-                                               "$Cos(VAR)" + _EndingMarkMark,
-                                               "$Tan(VAR)" + _EndingMarkMark,
-                                               "$Round(VAR)" + _EndingMarkMark,
-                                               "$Clamp(VAR,MIN,MAX)" + _EndingMarkMark,
-                                               "$Lerp(A,B,T)" + _EndingMarkMark,
-                                               "$Random(MIN,MAX)" + _EndingMarkMark,
-                                               "$Overlap(VAR1,VAR2)" + _EndingMarkMark});
+            _cbox.Items.AddRange(new object[] {"$PI()" + _EndingMark,
+                                               "$Sin(VAR)" + _EndingMark,
+                                               "$Cos(VAR)" + _EndingMark,
+                                               "$Tan(VAR)" + _EndingMark,
+                                               "$Round(VAR)" + _EndingMark,
+                                               "$Clamp(VAR,MIN,MAX)" + _EndingMark,
+                                               "$Lerp(A,B,T)" + _EndingMark,
+                                               "$Random(MIN,MAX)" + _EndingMark,
+                                               "$Overlap(VAR1,VAR2)" + _EndingMark});
             
             _cbox.SelectedIndex = 0;
 
@@ -225,17 +225,17 @@ namespace PolyEngine
             this.Controls.Add(_cbox);
             _cbox.BringToFront();
 
-            string _EndingMarkMark = "";
-            if (addEndingMark) _EndingMarkMark = ";";
-            _cbox.Items.AddRange(new object[] {"WindowWidth()" + _EndingMarkMark,
-                                                "WindowHeight()" + _EndingMarkMark,
-                                                "CursorX()" + _EndingMarkMark,
-                                                "CursorY()" + _EndingMarkMark,
-                                                "KeyEvent()" + _EndingMarkMark ,
-                                                "MouseDown()" + _EndingMarkMark,
-                                                "MouseDownR()" + _EndingMarkMark,
-                                                "MouseOver()" + _EndingMarkMark,
-                                                "AppPath()" + _EndingMarkMark});
+            string _EndingMark = "";
+            if (addEndingMark) _EndingMark = ";";
+            _cbox.Items.AddRange(new object[] {"WindowWidth()" + _EndingMark,
+                                                "WindowHeight()" + _EndingMark,
+                                                "CursorX()" + _EndingMark,
+                                                "CursorY()" + _EndingMark,
+                                                "KeyEvent()" + _EndingMark ,
+                                                "MouseDown()" + _EndingMark,
+                                                "MouseDownR()" + _EndingMark,
+                                                "MouseOver()" + _EndingMark,
+                                                "AppPath()" + _EndingMark});
 
             _cbox.SelectedIndex = 0;
 
@@ -329,7 +329,7 @@ namespace PolyEngine
                 {
                     _AddEndingMark = true;
                 }
-                if (elementOntoDropRoot.Name.Contains("Console") || elementOntoDropRoot.Tag.ToString().Contains("VAR") || elementOntoDropCurrent.Name.ToString().Contains("OBJNAME") || elementOntoDropRoot.Name.Contains("Sleep") || elementOntoDropRoot.Name.Contains("SetText") || elementOntoDropRoot.Name.Contains("FileStream"))
+                if (elementOntoDropRoot.Name.Contains("Console") || elementOntoDropRoot.Tag.ToString().Contains("VAR") || elementOntoDropCurrent.Name.Contains("OBJNAME") || elementOntoDropRoot.Name.Contains("Sleep") || elementOntoDropRoot.Name.Contains("SetText") || elementOntoDropRoot.Name.Contains("FileStream"))
                 {
                     _AddStartingMark = true;
                 }
