@@ -503,8 +503,8 @@ namespace PolyEngine {
                             {
 
                                 string splTick = currline.Replace("Tick ", "").Replace(" ", "");
-                                string sleepTick = splTick.Replace("@", "");
-                                PanelSender.Controls[PolyScript_ElementManager.hexaElements_TextBoxInputMacro].Text = sleepTick;
+                                string tickInterval = splTick.Replace("@", "");
+                                PanelSender.Controls[PolyScript_ElementManager.hexaElements_TextBoxInputMacro].Text = tickInterval;
                             }
                             break;
                         case "Operators":
